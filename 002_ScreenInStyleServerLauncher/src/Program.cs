@@ -24,8 +24,12 @@ namespace ScreenInStyleServerLauncher
             if (serverName == null)
                 serverName = "localhost";
 
-            // Passing a URL to Process.Start opens it in the default web browser.
-            Process.Start("http://" + serverName + "/ScreenInStyle/");
+            // Passing a URL to Process.Start opens it in the default web browser. Mono on Linux
+            // finds xdg-open for a URL but never runs it, so there the opener is named.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                Process.Start("xdg-open", "http://" + serverName + "/ScreenInStyle/");
+            else
+                Process.Start("http://" + serverName + "/ScreenInStyle/");
         }
     }
 }

@@ -231,6 +231,7 @@ namespace ScreenInStyleServer.Controllers
                             // The header is written from the registered map, so only the mapped
                             // columns for the current list type are exported.
                             csvWriter.WriteHeader<CombinedDataViewModel>();
+                            csvWriter.NextRecord();
                             csvWriter.WriteRecords(combinedList);
                         }
 

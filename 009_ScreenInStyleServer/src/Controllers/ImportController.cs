@@ -109,6 +109,7 @@ namespace ScreenInStyleServer.Controllers
                     var start = DateTime.Now;
 
                     // Parse file rows
+                    if (csv.Read()) csv.ReadHeader();
                     while (csv.Read())
                     {
                         // Headers are known only after the first Read, so validation runs inside
@@ -116,7 +117,7 @@ namespace ScreenInStyleServer.Controllers
                         if (!exist)
                         {
                             // Validate headers
-                            var headers = csv.FieldHeaders;
+                            var headers = csv.Context.HeaderRecord;
                             if (!headers.Contains(CombinedDataViewModelMessage.ComputerName))
                             {
                                 // Report error if computer column dose not exist
@@ -184,7 +185,7 @@ namespace ScreenInStyleServer.Controllers
                             continue;
                         }
 
-                        if (csv.FieldHeaders.Contains(CombinedDataViewModelMessage.ComputerAsset1))
+                        if (csv.Context.HeaderRecord.Contains(CombinedDataViewModelMessage.ComputerAsset1))
                         {
                             assetVm.Asset1 = csv.GetField<string>(CombinedDataViewModelMessage.ComputerAsset1)?.Trim();
                             // Asset values are cut to ItemMaxLength rather than skipped. With a
@@ -194,7 +195,7 @@ namespace ScreenInStyleServer.Controllers
                                 assetVm.Asset1 = assetVm.Asset1.Substring(0, AppConst.ItemMaxLength);
                             }
                         }
-                        if (csv.FieldHeaders.Contains(CombinedDataViewModelMessage.ComputerAsset2))
+                        if (csv.Context.HeaderRecord.Contains(CombinedDataViewModelMessage.ComputerAsset2))
                         {
                             assetVm.Asset2 = csv.GetField<string>(CombinedDataViewModelMessage.ComputerAsset2)?.Trim();
                             if (assetVm.Asset2.Length > AppConst.ItemMaxLength)
@@ -202,7 +203,7 @@ namespace ScreenInStyleServer.Controllers
                                 assetVm.Asset2 = assetVm.Asset2.Substring(0, AppConst.ItemMaxLength);
                             }
                         }
-                        if (csv.FieldHeaders.Contains(CombinedDataViewModelMessage.ComputerAsset3))
+                        if (csv.Context.HeaderRecord.Contains(CombinedDataViewModelMessage.ComputerAsset3))
                         {
                             assetVm.Asset3 = csv.GetField<string>(CombinedDataViewModelMessage.ComputerAsset3)?.Trim();
                             if (assetVm.Asset3.Length > AppConst.ItemMaxLength)
@@ -318,6 +319,7 @@ namespace ScreenInStyleServer.Controllers
                     var start = DateTime.Now;
 
                     // Parse file rows
+                    if (csv.Read()) csv.ReadHeader();
                     while (csv.Read())
                     {
                         // Headers exist only after the first Read, so they are validated once, on
@@ -325,7 +327,7 @@ namespace ScreenInStyleServer.Controllers
                         if (!exist)
                         {
                             // Validate headers
-                            var headers = csv.FieldHeaders;
+                            var headers = csv.Context.HeaderRecord;
                             // A monitor row needs both Model and Serial columns. Missing either
                             // one adds a single error naming both.
                             if (!headers.Contains(CombinedDataViewModelMessage.MonitorModel)
@@ -402,7 +404,7 @@ namespace ScreenInStyleServer.Controllers
                             continue;
                         }
 
-                        if (csv.FieldHeaders.Contains(CombinedDataViewModelMessage.MonitorAsset1))
+                        if (csv.Context.HeaderRecord.Contains(CombinedDataViewModelMessage.MonitorAsset1))
                         {
                             assetVm.Asset1 = csv.GetField<string>(CombinedDataViewModelMessage.MonitorAsset1)?.Trim();
                             // Over-long asset values are truncated to ItemMaxLength, not skipped.
@@ -411,7 +413,7 @@ namespace ScreenInStyleServer.Controllers
                                 assetVm.Asset1 = assetVm.Asset1.Substring(0, AppConst.ItemMaxLength);
                             }
                         }
-                        if (csv.FieldHeaders.Contains(CombinedDataViewModelMessage.MonitorAsset2))
+                        if (csv.Context.HeaderRecord.Contains(CombinedDataViewModelMessage.MonitorAsset2))
                         {
                             assetVm.Asset2 = csv.GetField<string>(CombinedDataViewModelMessage.MonitorAsset2)?.Trim();
                             if (assetVm.Asset2.Length > AppConst.ItemMaxLength)
@@ -419,7 +421,7 @@ namespace ScreenInStyleServer.Controllers
                                 assetVm.Asset2 = assetVm.Asset2.Substring(0, AppConst.ItemMaxLength);
                             }
                         }
-                        if (csv.FieldHeaders.Contains(CombinedDataViewModelMessage.MonitorAsset3))
+                        if (csv.Context.HeaderRecord.Contains(CombinedDataViewModelMessage.MonitorAsset3))
                         {
                             assetVm.Asset3 = csv.GetField<string>(CombinedDataViewModelMessage.MonitorAsset3)?.Trim();
                             if (assetVm.Asset3.Length > AppConst.ItemMaxLength)

@@ -9,7 +9,7 @@ namespace ScreenInStyleServer.Extensions
     /// </summary>
     public class AddSingleQuatationTypeConverter : DefaultTypeConverter
     {
-        public override string ConvertToString(TypeConverterOptions options, object value)
+        public override string ConvertToString(object value, CsvHelper.IWriterRow row, CsvHelper.Configuration.MemberMapData memberMapData)
         {
             // Null becomes an empty cell with no apostrophe, so missing values stay blank.
             if (value == null)

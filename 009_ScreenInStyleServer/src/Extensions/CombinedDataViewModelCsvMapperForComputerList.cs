@@ -10,7 +10,7 @@ namespace ScreenInStyleServer.Extensions
     /// mapped here, and each header is looked up from resources when the map is built, so the
     /// header language follows the current culture.
     /// </summary>
-    public class CombinedDataViewModelCsvMapperForComputerList : CsvHelper.Configuration.CsvClassMap<CombinedDataViewModel>
+    public class CombinedDataViewModelCsvMapperForComputerList : CsvHelper.Configuration.ClassMap<CombinedDataViewModel>
     {
         public CombinedDataViewModelCsvMapperForComputerList()
         {

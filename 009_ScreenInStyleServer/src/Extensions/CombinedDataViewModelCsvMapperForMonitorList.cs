@@ -10,7 +10,7 @@ namespace ScreenInStyleServer.Extensions
     /// columns first and then the columns of the computer it is attached to. The order of the Map
     /// calls is the column order, and headers take the resource text for the current culture.
     /// </summary>
-    public class CombinedDataViewModelCsvMapperForMonitorList : CsvHelper.Configuration.CsvClassMap<CombinedDataViewModel>
+    public class CombinedDataViewModelCsvMapperForMonitorList : CsvHelper.Configuration.ClassMap<CombinedDataViewModel>
     {
         public CombinedDataViewModelCsvMapperForMonitorList()
         {
