@@ -178,9 +178,20 @@ namespace Stubs.SqlServer
         }
     }
 
-    public class SqlServerOnSqliteCommand : DbCommand
+    public class SqlServerOnSqliteCommand : DbCommand, ICloneable
     {
         private readonly ParameterCollection parameters = new ParameterCollection();
+
+        // Entity Framework clones the command of a definition for each execution.
+        public object Clone()
+        {
+            var clone = new SqlServerOnSqliteCommand { CommandText = CommandText, Connection = Connection, Transaction = Transaction };
+            foreach (DbParameter parameter in parameters)
+            {
+                clone.Parameters.Add(parameter);
+            }
+            return clone;
+        }
 
         public override string CommandText { get; set; }
         public override int CommandTimeout { get; set; }

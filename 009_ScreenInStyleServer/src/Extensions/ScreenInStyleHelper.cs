@@ -31,16 +31,16 @@ namespace ScreenInStyleServer.Extensions
     public static string LocalResource(this HtmlHelper helper, string key)
     {
 
-      // The view path is used as the local resource key. A view that is not a RazorView makes this
-      // throw NullReferenceException.
-      return (string)helper.ViewContext.HttpContext.GetLocalResourceObject((helper.ViewContext.View as RazorView).ViewPath, key);
+      // The view path, made rooted, is used as the local resource key. A view that is not a
+      // RazorView makes this throw NullReferenceException.
+      return (string)helper.ViewContext.HttpContext.GetLocalResourceObject(VirtualPathUtility.ToAbsolute((helper.ViewContext.View as RazorView).ViewPath), key);
     }
 
     public static string LocalResource(this HtmlHelper helper, string key, params object[] args)
     {
 
       // A missing resource passes null to string.Format, which throws ArgumentNullException.
-      return string.Format((string)helper.ViewContext.HttpContext.GetLocalResourceObject((helper.ViewContext.View as RazorView).ViewPath, key), args);
+      return string.Format((string)helper.ViewContext.HttpContext.GetLocalResourceObject(VirtualPathUtility.ToAbsolute((helper.ViewContext.View as RazorView).ViewPath), key), args);
     }
 
     public static string CombinedDataResource(this HtmlHelper helper, string key)

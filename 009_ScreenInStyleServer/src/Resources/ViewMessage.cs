@@ -5,7 +5,7 @@ namespace Resources
     /// <summary>
     /// Proxy of App_GlobalResources/ViewMessage.resx, which ASP.NET compiles at run time.
     /// </summary>
-    public class ViewMessage
+    internal class ViewMessage
     {
         private static string Get(string key)
         {
