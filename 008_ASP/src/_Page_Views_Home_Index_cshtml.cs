@@ -351,7 +351,7 @@ WriteLiteral("</a></li>\r\n                        <li><a");
 // list, not on a folder chosen in this menu.
 WriteAttribute("href", Tuple.Create(" href=\"", 4605), Tuple.Create("\"", 4678)
 , Tuple.Create(Tuple.Create("", 4612), Tuple.Create<System.Object, System.Int32>(Url.Action("EditPolicy", "Folder", new {
-folderId = selectedFolderId
+id = selectedFolderId
 }
 )
 , 4612), false)
@@ -370,7 +370,7 @@ WriteLiteral("</a></li>\r\n                        <li><a");
 
 WriteAttribute("href", Tuple.Create(" href=\"", 4768), Tuple.Create("\"", 4841)
 , Tuple.Create(Tuple.Create("", 4775), Tuple.Create<System.Object, System.Int32>(Url.Action("EditFolder", "Folder", new {
-folderId = selectedFolderId
+id = selectedFolderId
 }
 )
 , 4775), false)
@@ -389,7 +389,7 @@ WriteLiteral("</a></li>\r\n                        <li><a");
 
 WriteAttribute("href", Tuple.Create(" href=\"", 4925), Tuple.Create("\"", 5000)
 , Tuple.Create(Tuple.Create("", 4932), Tuple.Create<System.Object, System.Int32>(Url.Action("DeleteFolder", "Folder", new {
-folderId = selectedFolderId
+id = selectedFolderId
 }
 )
 , 4932), false)
@@ -946,7 +946,7 @@ WriteLiteral(" class=\"sis-link\"");
 
 WriteAttribute("href", Tuple.Create(" href=\"", 11408), Tuple.Create("\"", 11497)
 , Tuple.Create(Tuple.Create("", 11415), Tuple.Create<System.Object, System.Int32>(Url.Action("Detail", "Client", new {
-computerId = viewModel.ComputerId, n = currentPage }
+id = viewModel.ComputerId, n = currentPage }
 )
 , 11415), false)
 );
@@ -978,7 +978,7 @@ WriteLiteral(" class=\"sis-link\"");
 
 WriteAttribute("href", Tuple.Create(" href=\"", 12314), Tuple.Create("\"", 12403)
 , Tuple.Create(Tuple.Create("", 12321), Tuple.Create<System.Object, System.Int32>(Url.Action("Detail", "Client", new {
-computerId = viewModel.ComputerId, n = currentPage }
+id = viewModel.ComputerId, n = currentPage }
 )
 , 12321), false)
 );
@@ -1026,7 +1026,7 @@ WriteLiteral(" class=\"sis-link\"");
 
 WriteAttribute("href", Tuple.Create(" href=\"", 13026), Tuple.Create("\"", 13115)
 , Tuple.Create(Tuple.Create("", 13033), Tuple.Create<System.Object, System.Int32>(Url.Action("Detail", "Client", new {
-computerId = viewModel.ComputerId, n = currentPage }
+id = viewModel.ComputerId, n = currentPage }
 )
 , 13033), false)
 );

@@ -42,7 +42,7 @@ namespace ScreenInStyleServer.Controllers
         /// Caching is turned off because connection and command status change between requests.
         /// </summary>
         [OutputCache(CacheProfile = "CacheDisabled")]
-        public ActionResult Detail(int? id, int? page)
+        public ActionResult Detail(int? id, [Bind(Prefix = "n")] int? page)
         {
             // With no id the request gets 404, not an error.
             if (!id.HasValue)

@@ -402,7 +402,7 @@ namespace ScreenInStyleServer.Controllers
 
 
         // GET: ComputerCommand/Detail/5
-        public ActionResult Detail(int? computerId, int? page, bool? fromClient)
+        public ActionResult Detail(int? computerId, [Bind(Prefix = "n")] int? page, bool? fromClient)
         {
             if (computerId == null)
             {

@@ -32,7 +32,7 @@ namespace ScreenInStyleServer.Controllers
         public ActionResult Dispatch(string moveButton, string deleteButton, string protectButton, string unprotectButton, 
             string editComputerButton, string editMonitorButton, string sendMonitorCommandButton, string retryMonitorCommandButton, string clearMointorCommandButton,
             string sendComputerCommandButton, string retryComputerCommandButton, string clearComputerCommandButton,
-            int? page,
+            [Bind(Prefix = "n")] int? page,
             IEnumerable<SelectedRowViewModel> selectedRows)
         {
             if (selectedRows == null)

@@ -81,15 +81,15 @@ namespace ScreenInStyleServer.Controllers
         [CheckSessionFilter]
         [OutputCache(CacheProfile = "CacheDisabled")]
         public ActionResult Index(
-            int? folderId,
-            bool? computerList,
+            [Bind(Prefix = "selectedFolderId")] int? folderId,
+            [Bind(Prefix = "isComputerList")] bool? computerList,
             List<KeywordViewModel> keywords,
             String clearButton,
-            bool? selectAll,
-            bool? releaseAll,
-            string exportAll,
+            [Bind(Prefix = "a")] bool? selectAll,
+            [Bind(Prefix = "b")] bool? releaseAll,
+            [Bind(Prefix = "extention")] string exportAll,
             bool? selectedRowsEnabled,
-            int? page,
+            [Bind(Prefix = "n")] int? page,
             int? numberPerPage,
             string sortColumn
         )

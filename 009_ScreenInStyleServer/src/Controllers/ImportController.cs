@@ -27,7 +27,7 @@ namespace ScreenInStyleServer.Controllers
         private ScreenInStyleDatabaseEntities db = new ScreenInStyleDatabaseEntities();
         private ILog logger = LogManager.GetLogger("App");
 
-        public ActionResult ImportComputer(int? page)
+        public ActionResult ImportComputer([Bind(Prefix = "n")] int? page)
         {
             if (page != null)
             {
@@ -38,7 +38,7 @@ namespace ScreenInStyleServer.Controllers
             return View(vm);
         }
 
-        public ActionResult ImportMonitor(int? page)
+        public ActionResult ImportMonitor([Bind(Prefix = "n")] int? page)
         {
             if (page != null)
             {

@@ -546,7 +546,7 @@ namespace ScreenInStyleServer.Controllers
         /// 表示トリガー操作の詳細を表示するアクションメソッド
         /// </summary>
         /// <returns><see cref="ViewResult"/>のインスタンス</returns>
-        public ActionResult Detail(int? monitorId, int? computerId, int? page, bool? fromClient)
+        public ActionResult Detail(int? monitorId, int? computerId, [Bind(Prefix = "n")] int? page, bool? fromClient)
         {
             if (!monitorId.HasValue)
             {
