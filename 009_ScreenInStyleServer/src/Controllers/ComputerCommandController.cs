@@ -189,7 +189,7 @@ namespace ScreenInStyleServer.Controllers
                 {
                     return RedirectToAction("Detail",
                         "Client",
-                        new { computerId = (int)computerId });
+                        new { id = (int)computerId });
                 }
                 else
                 {   
@@ -290,7 +290,7 @@ namespace ScreenInStyleServer.Controllers
                 {
                     return RedirectToAction("Detail",
                         "Client",
-                        new { computerId = (int)computerId });
+                        new { id = (int)computerId });
                 }
                 else
                 {
@@ -382,7 +382,7 @@ namespace ScreenInStyleServer.Controllers
                 {
                     return RedirectToAction("Detail",
                         "Client",
-                        new { computerId = (int)computerId });
+                        new { id = (int)computerId });
                 }
                 else
                 {

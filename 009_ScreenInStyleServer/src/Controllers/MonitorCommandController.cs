@@ -751,8 +751,8 @@ namespace ScreenInStyleServer.Controllers
             {
                 if (AppConst.MonitorCapabilities.ContainsKey(monitorConfig.Model))
                 {
-                    // 対応機種で、AutoEcoViewMinPointAmbientLightプロパティが定義されていれば、旧仕様として、環境照度のレベル値を入力値とする
-                    if (AppConst.MonitorCapabilities.ContainsKey("AutoEcoViewMinPointAmbientLight"))
+                    // 対応機種の機能情報(MonitorCapabilities[機種])にAutoEcoViewMinPointAmbientLightが定義されていれば、旧仕様として、環境照度のレベル値を入力値とする
+                    if (AppConst.MonitorCapabilities[monitorConfig.Model].AutoEcoViewMinPointAmbientLight != null)
                     {
                         // Brightness values are doubled before sending, so a form value of 50 goes
                         // out as 100. The inflection average below is taken on the doubled values.
