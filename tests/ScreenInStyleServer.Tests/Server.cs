@@ -156,11 +156,9 @@ namespace ScreenInStyleServer.Tests
             return http.PostAsync(action, new FormUrlEncodedContent(pairs)).Result;
         }
 
-        public HttpResponseMessage PostFile(string action, string field, string fileName, byte[] content)
+        public HttpResponseMessage PostContent(string action, HttpContent content)
         {
-            var form = new MultipartFormDataContent();
-            form.Add(new ByteArrayContent(content), field, fileName);
-            return http.PostAsync(action, form).Result;
+            return http.PostAsync(action, content).Result;
         }
 
         public static string Text(HttpResponseMessage response)
