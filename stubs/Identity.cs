@@ -126,7 +126,6 @@ namespace Microsoft.AspNet.Identity.EntityFramework
         public string Id { get; set; }
         public string UserName { get; set; }
         public string PasswordHash { get; set; }
-        public string SecurityStamp { get; set; }
     }
 
     public class IdentityDbContext<TUser> : DbContext where TUser : IdentityUser

@@ -19,6 +19,13 @@ namespace Owin
         IDictionary<Type, Func<IOwinContext, object>> Factories { get; }
     }
 
+    public class AppBuilder : IAppBuilder
+    {
+        private readonly Dictionary<Type, Func<IOwinContext, object>> factories = new Dictionary<Type, Func<IOwinContext, object>>();
+
+        public IDictionary<Type, Func<IOwinContext, object>> Factories { get { return factories; } }
+    }
+
     public static class AppBuilderExtensions
     {
         public static IAppBuilder CreatePerOwinContext<T>(this IAppBuilder app, Func<T> createCallback) where T : class, IDisposable
@@ -54,47 +61,31 @@ namespace Microsoft.Owin
         IOwinContext Set<T>(T value);
     }
 
-    public class OwinContext : IOwinContext, global::Owin.IAppBuilder
+    public class OwinContext : IOwinContext
     {
-        private static readonly object startupLock = new object();
-        private static OwinContext application;
+        // The factories of the class named by [assembly: OwinStartup], run once on first use.
+        private static readonly Lazy<global::Owin.IAppBuilder> application = new Lazy<global::Owin.IAppBuilder>(Start);
         private readonly Dictionary<Type, object> instances = new Dictionary<Type, object>();
 
-        public IDictionary<Type, Func<IOwinContext, object>> Factories { get; private set; }
-
-        public IAuthenticationManager Authentication { get; private set; }
-
-        // A request's context; the factories come from the startup class, run on first use.
         public OwinContext()
         {
-            Factories = Application().Factories;
             Authentication = new AuthenticationManager();
         }
 
-        private OwinContext(bool forStartup)
-        {
-            Factories = new Dictionary<Type, Func<IOwinContext, object>>();
-        }
+        public IAuthenticationManager Authentication { get; private set; }
 
-        private static OwinContext Application()
+        private static global::Owin.IAppBuilder Start()
         {
-            lock (startupLock)
+            var app = new global::Owin.AppBuilder();
+            var attribute = AppDomain.CurrentDomain.GetAssemblies()
+                .SelectMany(a => a.GetCustomAttributes(typeof(OwinStartupAttribute), false))
+                .Cast<OwinStartupAttribute>().FirstOrDefault();
+            if (attribute != null)
             {
-                if (application == null)
-                {
-                    var app = new OwinContext(true);
-                    var attribute = AppDomain.CurrentDomain.GetAssemblies()
-                        .SelectMany(a => a.GetCustomAttributes(typeof(OwinStartupAttribute), false))
-                        .Cast<OwinStartupAttribute>().FirstOrDefault();
-                    if (attribute != null)
-                    {
-                        var startup = Activator.CreateInstance(attribute.StartupType);
-                        attribute.StartupType.GetMethod("Configuration").Invoke(startup, new object[] { app });
-                    }
-                    application = app;
-                }
-                return application;
+                var startup = Activator.CreateInstance(attribute.StartupType);
+                attribute.StartupType.GetMethod("Configuration").Invoke(startup, new object[] { app });
             }
+            return app;
         }
 
         public T Get<T>()
@@ -103,7 +94,7 @@ namespace Microsoft.Owin
             if (!instances.TryGetValue(typeof(T), out value))
             {
                 Func<IOwinContext, object> factory;
-                if (!Factories.TryGetValue(typeof(T), out factory))
+                if (!application.Value.Factories.TryGetValue(typeof(T), out factory))
                 {
                     return default(T);
                 }

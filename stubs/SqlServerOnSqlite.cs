@@ -48,11 +48,6 @@ namespace Stubs.SqlServer
         {
             return new SqliteParameter();
         }
-
-        public override DbConnectionStringBuilder CreateConnectionStringBuilder()
-        {
-            return new DbConnectionStringBuilder();
-        }
     }
 
     public class SqlServerOnSqliteServices : DbProviderServices

@@ -10,11 +10,6 @@ namespace ScreenInStyleServer.Tests
     {
         private static readonly string[] NoAppGroups = { "checkBoxInfo[Power]", "false", "checkBoxInfo[PowerTimer]", "false", "checkBoxInfo[MultiMonitorSync]", "false" };
 
-        private static string[] Rows(string id, params int[] ids)
-        {
-            return ids.SelectMany((value, i) => new[] { "selectedRows[" + i + "]." + id, value.ToString(), "selectedRows[" + i + "].IsSelected", "true" }).ToArray();
-        }
-
         private static string[] With(string[] fields, params string[] more)
         {
             return fields.Concat(more).ToArray();
@@ -34,7 +29,7 @@ namespace ScreenInStyleServer.Tests
         {
             var values = new object[] { model, "CMD-" + Guid.NewGuid().ToString("N").Substring(0, 8), computer, supported }.Concat(extraValues).ToArray();
             var parameters = string.Join(", ", Enumerable.Range(0, values.Length).Select(i => "@p" + i));
-            return (int)Server.Sql("INSERT INTO Monitors (GroupId, Model, Serial, ComputerId, Supported" + extraColumns + ") VALUES (1, " + parameters + ")", values);
+            return Server.Sql("INSERT INTO Monitors (GroupId, Model, Serial, ComputerId, Supported" + extraColumns + ") VALUES (1, " + parameters + ")", values);
         }
 
         [Fact]
@@ -44,7 +39,7 @@ namespace ScreenInStyleServer.Tests
             var second = Server.AddComputer("PC-SEND-2");
             using (var client = new Client().SignIn())
             {
-                var page = Client.Text(client.Follow(client.Post("Home/Index", "Computer/Dispatch?n=1", With(Rows("ComputerId", first, second), "sendComputerCommandButton", "Send"))));
+                var page = Client.Text(client.Follow(client.Post("Home/Index", "Computer/Dispatch?n=1", With(Server.Rows("ComputerId", first, second), "sendComputerCommandButton", "Send"))));
                 Assert.Contains("Send Application Settings", page);
                 Assert.Contains("Please select at least one item.", Client.Text(client.Post("ComputerCommand/Send", "ComputerCommand/Send", NoAppGroups)));
                 Assert.Contains("The sleep timer must be longer than the lock timer.", Client.Text(client.Post("ComputerCommand/Send", "ComputerCommand/Send",
@@ -83,7 +78,7 @@ namespace ScreenInStyleServer.Tests
                 Assert.Matches("Monitor off timer \\(minutes\\)</th><td>5\\s*</td>", parameter);
                 Assert.Matches("Sync power button</th><td>On</td>", parameter);
 
-                Assert.Contains("Retry Computer Command", Client.Text(client.Follow(client.Post("Home/Index", "Computer/Dispatch?n=1", With(Rows("ComputerId", computer), "retryComputerCommandButton", "Retry")))));
+                Assert.Contains("Retry Computer Command", Client.Text(client.Follow(client.Post("Home/Index", "Computer/Dispatch?n=1", With(Server.Rows("ComputerId", computer), "retryComputerCommandButton", "Retry")))));
                 client.Post("ComputerCommand/Retry", "ComputerCommand/Retry");
                 Assert.Contains("-2-", (string)Computer("CommandCode", computer));
                 Assert.Equal(0, Computer("CommandStatus", computer));
@@ -113,10 +108,10 @@ namespace ScreenInStyleServer.Tests
             using (var client = new Client().SignIn())
             {
                 Assert.Contains("Please select supported monitor to apply.", Client.Text(client.Follow(client.Post("Home/Index", "Computer/Dispatch?n=1",
-                    With(Rows("MonitorId", unsupported), "sendMonitorCommandButton", "Send")))));
+                    With(Server.Rows("MonitorId", unsupported), "sendMonitorCommandButton", "Send")))));
 
                 Assert.Contains("Send Monitor Settings", Client.Text(client.Follow(client.Post("Home/Index", "Computer/Dispatch?n=1",
-                    With(Rows("MonitorId", levels, noMinimumTable, unsupported), "sendMonitorCommandButton", "Send")))));
+                    With(Server.Rows("MonitorId", levels, noMinimumTable, unsupported), "sendMonitorCommandButton", "Send")))));
                 Assert.Contains("The EcoView Auto Brightness points are not valid for this monitor.", Client.Text(client.Post("MonitorCommand/Send", "MonitorCommand/Send", AutoEcoView(25, 1, 20, 0))));
                 Assert.Contains("Brightness must be between 0 and 100.", Client.Text(client.Post("MonitorCommand/Send", "MonitorCommand/Send",
                     "checkBoxInfo[ColorMode]", "true", "ColorMode", "22", "checkBoxInfo[Brightness]", "true", "Brightness", "120")));

@@ -7,19 +7,9 @@ namespace ScreenInStyleServer.Tests
     [Collection("server")]
     public class FolderAndComputerTest
     {
-        private static int Folder(string name, string appConfig = null)
-        {
-            return (int)Server.Sql("INSERT INTO Folders (GroupId, Name, DefaultFolder, AppConfigEnabled, AppConfig) VALUES (1, @p0, 0, 0, @p1)", name, appConfig);
-        }
-
         private static object Column(string column, int computerId)
         {
             return Server.Scalar("SELECT " + column + " FROM Computers WHERE Id = @p0", computerId);
-        }
-
-        private static string[] Rows(params int[] computerIds)
-        {
-            return computerIds.SelectMany((id, i) => new[] { "selectedRows[" + i + "].ComputerId", id.ToString(), "selectedRows[" + i + "].IsSelected", "true" }).ToArray();
         }
 
         [Fact]
@@ -40,7 +30,7 @@ namespace ScreenInStyleServer.Tests
         [Fact]
         public void RenamesAFolder()
         {
-            var folder = Folder("before rename");
+            var folder = Server.AddFolder("before rename");
             using (var client = new Client().SignIn())
             {
                 client.Follow(client.Post("Folder/EditFolder/" + folder, "Folder/EditFolder", "Id", folder.ToString(), "GroupId", "1", "Name", "after rename"));
@@ -51,7 +41,7 @@ namespace ScreenInStyleServer.Tests
         [Fact]
         public void DeletingAFolderMovesItsComputersToTheDefaultFolderAndTheDefaultFolderStays()
         {
-            var folder = Folder("to delete");
+            var folder = Server.AddFolder("to delete");
             var computer = Server.AddComputer("PC-OF-DELETED", folder);
             using (var client = new Client().SignIn())
             {
@@ -73,7 +63,7 @@ namespace ScreenInStyleServer.Tests
         [Fact]
         public void EditsAFolderPolicyWithItsChecks()
         {
-            var folder = Folder("policy");
+            var folder = Server.AddFolder("policy");
             var computer = Server.AddComputer("PC-POLICY", folder, ", CommandStatus, CommandCode", 1, "x");
             using (var client = new Client().SignIn())
             {
@@ -112,24 +102,24 @@ namespace ScreenInStyleServer.Tests
         [Fact]
         public void MovesDeletesProtectsAndUnprotectsTheSelectedComputers()
         {
-            var target = Folder("move target");
+            var target = Server.AddFolder("move target");
             var first = Server.AddComputer("PC-ACTION-1");
             var second = Server.AddComputer("PC-ACTION-2");
             using (var client = new Client().SignIn())
             {
-                var move = Client.Text(client.Post("Home/Index", "Computer/Dispatch?n=1", Rows(first, second).Concat(new[] { "moveButton", "Move" }).ToArray()));
+                var move = Client.Text(client.Post("Home/Index", "Computer/Dispatch?n=1", Server.Rows("ComputerId", first, second).Concat(new[] { "moveButton", "Move" }).ToArray()));
                 Assert.Contains("move target", move);
-                client.Post("Home/Index", "Computer/MoveComputer", Rows(first, second).Concat(new[] { "selectedFolderId", target.ToString() }).ToArray());
+                client.Post("Home/Index", "Computer/MoveComputer", Server.Rows("ComputerId", first, second).Concat(new[] { "selectedFolderId", target.ToString() }).ToArray());
                 Assert.Equal(target, Column("FolderId", first));
                 Assert.Equal(target, Column("FolderId", second));
 
-                Assert.Equal(HttpStatusCode.OK, client.Post("Home/Index", "Computer/Dispatch?n=1", Rows(first).Concat(new[] { "protectButton", "Protect" }).ToArray()).StatusCode);
-                client.Post("Home/Index", "Computer/ProtectComputer", Rows(first));
+                Assert.Equal(HttpStatusCode.OK, client.Post("Home/Index", "Computer/Dispatch?n=1", Server.Rows("ComputerId", first).Concat(new[] { "protectButton", "Protect" }).ToArray()).StatusCode);
+                client.Post("Home/Index", "Computer/ProtectComputer", Server.Rows("ComputerId", first));
                 Assert.Equal(true, Column("Protected", first));
-                client.Post("Home/Index", "Computer/UnprotectComputer", Rows(first));
+                client.Post("Home/Index", "Computer/UnprotectComputer", Server.Rows("ComputerId", first));
                 Assert.Equal(System.DBNull.Value, Column("Protected", first));
 
-                client.Post("Home/Index", "Computer/DeleteComputer", Rows(second));
+                client.Post("Home/Index", "Computer/DeleteComputer", Server.Rows("ComputerId", second));
                 Assert.Equal(System.DBNull.Value, Column("FolderId", second));
                 Assert.Equal(target, Column("FolderId", first));
             }
@@ -140,18 +130,18 @@ namespace ScreenInStyleServer.Tests
         {
             var first = Server.AddComputer("PC-ASSET-1");
             var second = Server.AddComputer("PC-ASSET-2");
-            var monitor = (int)Server.Sql("INSERT INTO Monitors (GroupId, Model, Serial, ComputerId) VALUES (1, 'ModelA', 'ASSET-MON', @p0)", first);
+            var monitor = Server.Sql("INSERT INTO Monitors (GroupId, Model, Serial, ComputerId) VALUES (1, 'ModelA', 'ASSET-MON', @p0)", first);
             using (var client = new Client().SignIn())
             {
-                Assert.Contains("name=\"Asset2\"", Client.Text(client.Post("Home/Index", "Computer/Dispatch?n=1", Rows(first).Concat(new[] { "editComputerButton", "Edit" }).ToArray())));
-                var both = Client.Text(client.Post("Home/Index", "Computer/Dispatch?n=1", Rows(first, second).Concat(new[] { "editComputerButton", "Edit" }).ToArray()));
+                Assert.Contains("name=\"Asset2\"", Client.Text(client.Post("Home/Index", "Computer/Dispatch?n=1", Server.Rows("ComputerId", first).Concat(new[] { "editComputerButton", "Edit" }).ToArray())));
+                var both = Client.Text(client.Post("Home/Index", "Computer/Dispatch?n=1", Server.Rows("ComputerId", first, second).Concat(new[] { "editComputerButton", "Edit" }).ToArray()));
                 Assert.DoesNotContain("name=\"Asset2\"", both);
                 Assert.Contains("name=\"Asset1\"", both);
-                client.Post("Home/Index", "Computer/EditComputer", Rows(first, second).Concat(new[] { "Asset1Enabled", "true", "Asset2Enabled", "false", "Asset3Enabled", "false", "Asset1", " TAG-7 " }).ToArray());
+                client.Post("Home/Index", "Computer/EditComputer", Server.Rows("ComputerId", first, second).Concat(new[] { "Asset1Enabled", "true", "Asset2Enabled", "false", "Asset3Enabled", "false", "Asset1", " TAG-7 " }).ToArray());
                 Assert.Equal("TAG-7", Column("Asset1", first));
                 Assert.Equal("TAG-7", Column("Asset1", second));
                 Assert.Contains("must be 100 characters or fewer", Client.Text(client.Post("Home/Index", "Computer/EditComputer",
-                    Rows(first).Concat(new[] { "Asset1Enabled", "true", "Asset2Enabled", "true", "Asset3Enabled", "true", "Asset1", new string('a', 101) }).ToArray())));
+                    Server.Rows("ComputerId", first).Concat(new[] { "Asset1Enabled", "true", "Asset2Enabled", "true", "Asset3Enabled", "true", "Asset1", new string('a', 101) }).ToArray())));
 
                 var rows = new[] { "selectedRows[0].ComputerId", first.ToString(), "selectedRows[0].MonitorId", monitor.ToString(), "selectedRows[0].IsSelected", "true" };
                 Assert.Contains("name=\"Asset3\"", Client.Text(client.Post("Home/Index", "Computer/Dispatch?n=1", rows.Concat(new[] { "editMonitorButton", "Edit" }).ToArray())));

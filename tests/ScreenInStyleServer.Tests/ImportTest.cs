@@ -30,7 +30,7 @@ namespace ScreenInStyleServer.Tests
 
         private static System.Net.Http.HttpResponseMessage Upload(Client client, string kind, string fileName, byte[] content)
         {
-            var token = System.Text.RegularExpressions.Regex.Match(client.Page("Import/" + kind + "?n=1"), "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]*)\"").Groups[1].Value;
+            var token = client.Token("Import/" + kind + "?n=1");
             var form = new System.Net.Http.MultipartFormDataContent();
             form.Add(new System.Net.Http.StringContent(token), "__RequestVerificationToken");
             form.Add(new System.Net.Http.ByteArrayContent(content), "ImportFile", fileName);
@@ -84,7 +84,7 @@ namespace ScreenInStyleServer.Tests
         public void ImportsMonitorAssetsByModelAndSerial()
         {
             var computer = Server.AddComputer("PC-IMPORT-MON");
-            var monitor = (int)Server.Sql("INSERT INTO Monitors (GroupId, Model, Serial, ComputerId) VALUES (1, 'ModelA', 'IMPORT-SER', @p0)", computer);
+            var monitor = Server.Sql("INSERT INTO Monitors (GroupId, Model, Serial, ComputerId) VALUES (1, 'ModelA', 'IMPORT-SER', @p0)", computer);
             using (var client = new Client().SignIn())
             {
                 var list = Import(client, "ImportMonitor", "monitors.xlsx", Workbook(

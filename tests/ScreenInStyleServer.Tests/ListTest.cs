@@ -11,12 +11,6 @@ namespace ScreenInStyleServer.Tests
     [Collection("server")]
     public class ListTest
     {
-        // A folder of the test's own in the default group, so other tests' rows stay out.
-        private static int Folder(string name)
-        {
-            return (int)Server.Sql("INSERT INTO Folders (GroupId, Name, DefaultFolder, AppConfigEnabled) VALUES (1, @p0, 0, 0)", name);
-        }
-
         private static void Monitor(int computerId, string serial, string model = "ModelA")
         {
             Server.Sql("INSERT INTO Monitors (GroupId, Model, Serial, ComputerId, Supported) VALUES (1, @p0, @p1, @p2, 1)", model, serial, computerId);
@@ -35,7 +29,7 @@ namespace ScreenInStyleServer.Tests
         [Fact]
         public void SwitchesBetweenTheComputerListAndTheMonitorList()
         {
-            var folder = Folder("switch");
+            var folder = Server.AddFolder("switch");
             var computer = Server.AddComputer("PC-SWITCH", folder);
             Monitor(computer, "SWITCH-MON-1");
             Monitor(computer, "SWITCH-MON-2");
@@ -54,7 +48,7 @@ namespace ScreenInStyleServer.Tests
         [Fact]
         public void TheChosenFolderIsShownAndKept()
         {
-            var folder = Folder("chosen");
+            var folder = Server.AddFolder("chosen");
             Server.AddComputer("PC-CHOSEN-IN", folder);
             Server.AddComputer("PC-CHOSEN-OUT");
             using (var client = new Client().SignIn())
@@ -68,7 +62,7 @@ namespace ScreenInStyleServer.Tests
         [Fact]
         public void KeywordsNarrowTheRowsTogetherAndClearRestoresThem()
         {
-            var folder = Folder("search");
+            var folder = Server.AddFolder("search");
             Server.AddComputer("PC-FIND-AB", folder, ", Department", "lab");
             Server.AddComputer("PC-FIND-AC", folder, ", Department", "office");
             Server.AddComputer("PC-FIND-XY", folder, ", Department", "lab");
@@ -89,7 +83,7 @@ namespace ScreenInStyleServer.Tests
         [Fact]
         public void SortsByAColumnInBothDirectionsAndKeepsTheOrder()
         {
-            var folder = Folder("sort");
+            var folder = Server.AddFolder("sort");
             Server.AddComputer("PC-ORDER-B", folder);
             Server.AddComputer("PC-ORDER-A", folder);
             Server.AddComputer("PC-ORDER-C", folder);
@@ -106,7 +100,7 @@ namespace ScreenInStyleServer.Tests
         [Fact]
         public void PagesFollowTheNumberPerPage()
         {
-            var folder = Folder("paging");
+            var folder = Server.AddFolder("paging");
             for (var i = 0; i < 20; i++) Server.AddComputer("PC-PAGE-" + i.ToString("00"), folder);
             using (var client = new Client().SignIn())
             {
@@ -122,7 +116,7 @@ namespace ScreenInStyleServer.Tests
         [Fact]
         public void SelectAllAndReleaseAll()
         {
-            var folder = Folder("select");
+            var folder = Server.AddFolder("select");
             Server.AddComputer("PC-SELECT-1", folder);
             Server.AddComputer("PC-SELECT-2", folder);
             using (var client = new Client().SignIn())
@@ -136,7 +130,7 @@ namespace ScreenInStyleServer.Tests
         [Fact]
         public void ExportsTheComputerListAndTheMonitorListToXlsx()
         {
-            var folder = Folder("export");
+            var folder = Server.AddFolder("export");
             var computer = Server.AddComputer("PC-EXPORT", folder);
             Monitor(computer, "EXPORT-MON");
             using (var client = new Client().SignIn())
@@ -167,14 +161,9 @@ namespace ScreenInStyleServer.Tests
 
         private static string[] Edit(Client client, string button, string shown = null, string hidden = null)
         {
-            var response = client.PostForm("Column/EditColumn", "__RequestVerificationToken", Token(client),
+            var response = client.PostForm("Column/EditColumn", "__RequestVerificationToken", client.Token("Home/About"),
                 "buttonSubmit", button, "selectedShownColumn", shown ?? "", "selectedHiddenColumn", hidden ?? "");
             return Shown(Client.Text(response));
-        }
-
-        private static string Token(Client client)
-        {
-            return Regex.Match(client.Page("Home/About"), "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]*)\"").Groups[1].Value;
         }
 
         [Fact]
@@ -184,7 +173,7 @@ namespace ScreenInStyleServer.Tests
             {
                 var shown = Shown(client.Page("Column/EditColumn"));
                 Assert.Contains("Department", shown);
-                Assert.Contains("Computer Name cannot be removed.", Client.Text(client.PostForm("Column/EditColumn", "__RequestVerificationToken", Token(client), "buttonSubmit", "remove", "selectedShownColumn", "ComputerName")));
+                Assert.Contains("Computer Name cannot be removed.", Client.Text(client.PostForm("Column/EditColumn", "__RequestVerificationToken", client.Token("Home/About"), "buttonSubmit", "remove", "selectedShownColumn", "ComputerName")));
                 Assert.DoesNotContain("Department", Edit(client, "remove", shown: "Department"));
                 Assert.Contains("Department", Edit(client, "add", hidden: "Department"));
                 Assert.Equal("User", Edit(client, "top", shown: "User")[0]);
@@ -194,7 +183,7 @@ namespace ScreenInStyleServer.Tests
                 Edit(client, "remove", shown: "Department");
                 try
                 {
-                    client.Follow(client.PostForm("Column/EditColumn", "__RequestVerificationToken", Token(client)));
+                    client.Follow(client.PostForm("Column/EditColumn", "__RequestVerificationToken", client.Token("Home/About")));
                     using (var again = new Client().SignIn())
                     {
                         var list = again.Page("Home/Index?isComputerList=true");
@@ -206,7 +195,7 @@ namespace ScreenInStyleServer.Tests
                 {
                     Client.Text(client.Get("Column/EditColumn"));
                     Assert.Contains("Department", Edit(client, "reset"));
-                    client.PostForm("Column/EditColumn", "__RequestVerificationToken", Token(client));
+                    client.PostForm("Column/EditColumn", "__RequestVerificationToken", client.Token("Home/About"));
                 }
             }
         }

@@ -59,24 +59,7 @@ namespace ScreenInStyleServer.Tests
             return folder;
         }
 
-        /// <summary>Runs SQL on the application's database; returns the last inserted row id.</summary>
-        public static long Sql(string sql, params object[] values)
-        {
-            using (var connection = new SqliteConnection("Data Source=" + Database))
-            {
-                connection.Open();
-                using (var command = new SqliteCommand(sql, connection))
-                {
-                    for (var i = 0; i < values.Length; i++) command.Parameters.AddWithValue("@p" + i, values[i]);
-                    command.ExecuteNonQuery();
-                }
-                using (var command = new SqliteCommand("SELECT last_insert_rowid()", connection))
-                {
-                    return (long)command.ExecuteScalar();
-                }
-            }
-        }
-
+        /// <summary>Runs SQL on the application's database; returns its first value.</summary>
         public static object Scalar(string sql, params object[] values)
         {
             using (var connection = new SqliteConnection("Data Source=" + Database))
@@ -90,13 +73,31 @@ namespace ScreenInStyleServer.Tests
             }
         }
 
+        /// <summary>Runs SQL on the application's database; returns the id of the last inserted row.</summary>
+        public static int Sql(string sql, params object[] values)
+        {
+            return Convert.ToInt32(Scalar(sql + "; SELECT last_insert_rowid()", values));
+        }
+
+        /// <summary>Adds a folder of the default group, so a test's rows stay apart from others'.</summary>
+        public static int AddFolder(string name)
+        {
+            return Sql("INSERT INTO Folders (GroupId, Name, DefaultFolder, AppConfigEnabled) VALUES (1, @p0, 0, 0)", name);
+        }
+
+        /// <summary>The list page's selection of the given computers or monitors, as posted.</summary>
+        public static string[] Rows(string idName, params int[] ids)
+        {
+            return ids.SelectMany((id, i) => new[] { "selectedRows[" + i + "]." + idName, id.ToString(), "selectedRows[" + i + "].IsSelected", "true" }).ToArray();
+        }
+
         /// <summary>Adds a computer of the default group in the given folder; returns its id.</summary>
         public static int AddComputer(string name, int folderId = 1, string extraColumns = "", params object[] extraValues)
         {
             var names = "GroupId, Name, FolderId, LastDetected, Created" + extraColumns;
             var parameters = string.Join(", ", Enumerable.Range(0, 5 + extraValues.Length).Select(i => "@p" + i));
             var values = new object[] { 1, name, folderId, DateTime.Now, DateTime.Now }.Concat(extraValues).ToArray();
-            return (int)Sql("INSERT INTO Computers (" + names + ") VALUES (" + parameters + ")", values);
+            return Sql("INSERT INTO Computers (" + names + ") VALUES (" + parameters + ")", values);
         }
     }
 
@@ -145,8 +146,13 @@ namespace ScreenInStyleServer.Tests
 
         public HttpResponseMessage Post(string formPage, string action, params string[] fields)
         {
-            var token = Regex.Match(Page(formPage), "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]*)\"").Groups[1].Value;
-            return PostForm(action, new[] { "__RequestVerificationToken", token }.Concat(fields).ToArray());
+            return PostForm(action, new[] { "__RequestVerificationToken", Token(formPage) }.Concat(fields).ToArray());
+        }
+
+        /// <summary>The anti-forgery token of a page's form.</summary>
+        public string Token(string page)
+        {
+            return Regex.Match(Page(page), "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]*)\"").Groups[1].Value;
         }
 
         public HttpResponseMessage PostForm(string action, params string[] fields)

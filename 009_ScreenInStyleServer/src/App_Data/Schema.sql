@@ -119,7 +119,6 @@ CREATE TABLE [AspNetUsers] (
   [Id] nvarchar(128) NOT NULL PRIMARY KEY,
   [UserName] nvarchar(256) NOT NULL,
   [PasswordHash] nvarchar(4000),
-  [SecurityStamp] nvarchar(4000),
   [GroupId] int NOT NULL,
   [ColumnConfig] nvarchar(4000)
 );
@@ -127,4 +126,4 @@ CREATE TABLE [AspNetUsers] (
 -- AppConst.DefaultUserPassword, hashed with System.Web.Helpers.Crypto).
 INSERT INTO [Groups] ([Id], [Name], [Code], [DefaultGroup], [Interval], [Created]) VALUES (1, 'Default', 'DEFAULT', 1, 60, CURRENT_TIMESTAMP);
 INSERT INTO [Folders] ([Id], [GroupId], [Name], [DefaultFolder], [AppConfigEnabled], [Created]) VALUES (1, 1, 'Default', 1, 0, CURRENT_TIMESTAMP);
-INSERT INTO [AspNetUsers] ([Id], [UserName], [PasswordHash], [SecurityStamp], [GroupId]) VALUES ('00000000-0000-0000-0000-000000000001', 'admin', 'AFCP69QN0kep35kXUIZqScXzJkOhZeRdOv9z43naZOBDIZ40bLEwortSA1FJG7gPiA==', '', 1);
+INSERT INTO [AspNetUsers] ([Id], [UserName], [PasswordHash], [GroupId]) VALUES ('00000000-0000-0000-0000-000000000001', 'admin', 'AFCP69QN0kep35kXUIZqScXzJkOhZeRdOv9z43naZOBDIZ40bLEwortSA1FJG7gPiA==', 1);
