@@ -1,7 +1,8 @@
 // Stand-in for ASP.NET Identity (Microsoft.AspNet.Identity, .EntityFramework, .Owin), which no
 // package registry serves. Only the members the application calls. Users live in the AspNetUsers
 // table through Entity Framework; passwords are hashed and checked with System.Web.Helpers.Crypto;
-// the sign-in cookie is System.Web's forms authentication, holding the user's id.
+// the sign-in cookie is System.Web's forms authentication, holding the user's id. Failed
+// sign-ins are counted, and at the manager's limit a user with lockout enabled is locked out.
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
@@ -49,6 +50,10 @@ namespace Microsoft.AspNet.Identity
 
         protected IUserStore<TUser> Store { get; private set; }
 
+        public TimeSpan DefaultAccountLockoutTimeSpan { get; set; }
+
+        public int MaxFailedAccessAttemptsBeforeLockout { get; set; }
+
         public TUser FindById(string userId)
         {
             return Store.FindById(userId);
@@ -69,6 +74,29 @@ namespace Microsoft.AspNet.Identity
         {
             return user != null && user.PasswordHash != null && password != null
                 && Crypto.VerifyHashedPassword(user.PasswordHash, password);
+        }
+
+        public bool IsLockedOut(TUser user)
+        {
+            return user.LockoutEnabled && user.LockoutEndDateUtc > DateTime.UtcNow;
+        }
+
+        // Counts a failed sign-in; the last allowed failure locks the user out and starts the count anew.
+        public void AccessFailed(TUser user)
+        {
+            user.AccessFailedCount++;
+            if (user.AccessFailedCount >= MaxFailedAccessAttemptsBeforeLockout)
+            {
+                user.LockoutEndDateUtc = DateTime.UtcNow.Add(DefaultAccountLockoutTimeSpan);
+                user.AccessFailedCount = 0;
+            }
+            Update(user);
+        }
+
+        public void ResetAccessFailedCount(TUser user)
+        {
+            user.AccessFailedCount = 0;
+            Update(user);
         }
 
         public Task<IdentityResult> RemovePasswordAsync(string userId)
@@ -126,6 +154,9 @@ namespace Microsoft.AspNet.Identity.EntityFramework
         public string Id { get; set; }
         public string UserName { get; set; }
         public string PasswordHash { get; set; }
+        public bool LockoutEnabled { get; set; }
+        public DateTime? LockoutEndDateUtc { get; set; }
+        public int AccessFailedCount { get; set; }
     }
 
     public class IdentityDbContext<TUser> : DbContext where TUser : IdentityUser
@@ -208,10 +239,27 @@ namespace Microsoft.AspNet.Identity.Owin
         public virtual async Task<SignInStatus> PasswordSignInAsync(string userName, string password, bool isPersistent, bool shouldLockout)
         {
             var user = UserManager.FindByName(userName);
-            if (!UserManager.CheckPassword(user, password))
+            if (user == null)
             {
                 return SignInStatus.Failure;
             }
+            if (UserManager.IsLockedOut(user))
+            {
+                return SignInStatus.LockedOut;
+            }
+            if (!UserManager.CheckPassword(user, password))
+            {
+                if (shouldLockout)
+                {
+                    UserManager.AccessFailed(user);
+                    if (UserManager.IsLockedOut(user))
+                    {
+                        return SignInStatus.LockedOut;
+                    }
+                }
+                return SignInStatus.Failure;
+            }
+            UserManager.ResetAccessFailedCount(user);
             var identity = await CreateUserIdentityAsync(user);
             AuthenticationManager.SignIn(new AuthenticationProperties { IsPersistent = isPersistent }, identity);
             return SignInStatus.Success;

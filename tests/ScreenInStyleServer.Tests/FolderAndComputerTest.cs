@@ -145,6 +145,11 @@ namespace ScreenInStyleServer.Tests
 
                 var rows = new[] { "selectedRows[0].ComputerId", first.ToString(), "selectedRows[0].MonitorId", monitor.ToString(), "selectedRows[0].IsSelected", "true" };
                 Assert.Contains("name=\"Asset3\"", Client.Text(client.Post("Home/Index", "Computer/Dispatch?n=1", rows.Concat(new[] { "editMonitorButton", "Edit" }).ToArray())));
+                var foreign = Server.Sql("INSERT INTO Monitors (GroupId, Model, Serial, Asset1) VALUES (2, 'ModelA', 'FOREIGN-MON', 'FOREIGN-TAG')");
+                var foreignRows = new[] { "selectedRows[0].ComputerId", first.ToString(), "selectedRows[0].MonitorId", foreign.ToString(), "selectedRows[0].IsSelected", "true" };
+                var refused = Client.Text(client.Follow(client.Post("Home/Index", "Computer/Dispatch?n=1", foreignRows.Concat(new[] { "editMonitorButton", "Edit" }).ToArray())));
+                Assert.DoesNotContain("FOREIGN-TAG", refused);
+                Assert.Contains("Please select monitor to apply.", refused);
                 client.Post("Home/Index", "Computer/EditMonitor", rows.Concat(new[] { "Asset1Enabled", "true", "Asset2Enabled", "true", "Asset3Enabled", "true", "Asset3", "MON-TAG" }).ToArray());
                 Assert.Equal("MON-TAG", Server.Scalar("SELECT Asset3 FROM Monitors WHERE Id = @p0", monitor));
             }

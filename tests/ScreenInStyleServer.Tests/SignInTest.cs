@@ -46,6 +46,27 @@ namespace ScreenInStyleServer.Tests
         }
 
         [Fact]
+        public void RepeatedWrongPasswordsLockTheAccountForAWhile()
+        {
+            try
+            {
+                using (var client = new Client())
+                {
+                    for (var i = 0; i < 4; i++)
+                    {
+                        Assert.Contains("The password is incorrect.", Client.Text(client.Post("Account/Login", "Account/Login", "Password", "wrong")));
+                    }
+                    Assert.Contains("This account has been locked out.", Client.Text(client.Post("Account/Login", "Account/Login", "Password", "wrong")));
+                    Assert.Contains("This account has been locked out.", Client.Text(client.Post("Account/Login", "Account/Login", "Password", "password")));
+                }
+            }
+            finally
+            {
+                Server.Sql("UPDATE AspNetUsers SET AccessFailedCount = 0, LockoutEndDateUtc = NULL WHERE UserName = 'admin'");
+            }
+        }
+
+        [Fact]
         public void SignOutEndsTheSessionAndTheListIsNoLongerReachable()
         {
             using (var client = new Client().SignIn())

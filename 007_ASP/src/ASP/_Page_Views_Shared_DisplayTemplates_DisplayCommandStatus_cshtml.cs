@@ -34,9 +34,9 @@ namespace ASP {    using System;
         // label.
         if (Model == 1 && commandInfo != null && selected != null)
         {
-            // This changes the Text of the item inside the supplied list. Anything that reads the
-            // same list later sees the warning text.
-            selected.Text = ScreenInStyleServer.Resources.CombinedDataViewModelMessage.Value_CommandStatus_SucceededWithWarning;
+            // A copy carries the warning text, so the supplied list, which later rows may share,
+            // keeps its own texts.
+            selected = new SelectListItem { Value = selected.Value, Text = ScreenInStyleServer.Resources.CombinedDataViewModelMessage.Value_CommandStatus_SucceededWithWarning };
         }
         if (selected != null)
         {

@@ -119,11 +119,14 @@ CREATE TABLE [AspNetUsers] (
   [Id] nvarchar(128) NOT NULL PRIMARY KEY,
   [UserName] nvarchar(256) NOT NULL,
   [PasswordHash] nvarchar(4000),
+  [LockoutEnabled] bit NOT NULL,
+  [LockoutEndDateUtc] datetime,
+  [AccessFailedCount] int NOT NULL,
   [GroupId] int NOT NULL,
   [ColumnConfig] nvarchar(4000)
 );
 -- Seed: the default group, its default folder, and the administrator (password "password",
--- AppConst.DefaultUserPassword, hashed with System.Web.Helpers.Crypto).
+-- AppConst.DefaultUserPassword, hashed with System.Web.Helpers.Crypto; lockout enabled).
 INSERT INTO [Groups] ([Id], [Name], [Code], [DefaultGroup], [Interval], [Created]) VALUES (1, 'Default', 'DEFAULT', 1, 60, CURRENT_TIMESTAMP);
 INSERT INTO [Folders] ([Id], [GroupId], [Name], [DefaultFolder], [AppConfigEnabled], [Created]) VALUES (1, 1, 'Default', 1, 0, CURRENT_TIMESTAMP);
-INSERT INTO [AspNetUsers] ([Id], [UserName], [PasswordHash], [GroupId]) VALUES ('00000000-0000-0000-0000-000000000001', 'admin', 'AFCP69QN0kep35kXUIZqScXzJkOhZeRdOv9z43naZOBDIZ40bLEwortSA1FJG7gPiA==', 1);
+INSERT INTO [AspNetUsers] ([Id], [UserName], [PasswordHash], [LockoutEnabled], [AccessFailedCount], [GroupId]) VALUES ('00000000-0000-0000-0000-000000000001', 'admin', 'AFCP69QN0kep35kXUIZqScXzJkOhZeRdOv9z43naZOBDIZ40bLEwortSA1FJG7gPiA==', 1, 0, 1);

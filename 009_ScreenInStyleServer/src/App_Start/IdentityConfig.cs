@@ -1,3 +1,4 @@
+using System;
 using System.Security.Claims;
 using System.Threading.Tasks;
 using Microsoft.AspNet.Identity;
@@ -18,7 +19,11 @@ namespace ScreenInStyleServer
 
         public static ApplicationUserManager Create(IdentityFactoryOptions<ApplicationUserManager> options, IOwinContext context)
         {
-            return new ApplicationUserManager(new UserStore<ApplicationUser>(context.Get<ApplicationDbContext>()));
+            return new ApplicationUserManager(new UserStore<ApplicationUser>(context.Get<ApplicationDbContext>()))
+            {
+                DefaultAccountLockoutTimeSpan = TimeSpan.FromMinutes(5),
+                MaxFailedAccessAttemptsBeforeLockout = 5
+            };
         }
     }
 

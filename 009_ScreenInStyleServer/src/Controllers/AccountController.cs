@@ -91,9 +91,9 @@ namespace ScreenInStyleServer.Controllers
         return View(model);
       }
 
-      // The user name is fixed, so only the password from the form is checked. Lockout is
-      // disabled, so repeated failures never lock the account.
-      var result = await SignInManager.PasswordSignInAsync(AppConst.DefaultUserName, model.Password, model.RememberMe, shouldLockout: false);
+      // The user name is fixed, so only the password from the form is checked. Repeated failures
+      // lock the account for a while (ApplicationUserManager's lockout settings).
+      var result = await SignInManager.PasswordSignInAsync(AppConst.DefaultUserName, model.Password, model.RememberMe, shouldLockout: true);
       switch (result)
       {
         case SignInStatus.Success:

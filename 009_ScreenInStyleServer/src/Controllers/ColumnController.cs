@@ -26,7 +26,7 @@ namespace ScreenInStyleServer.Controllers
 			// fails to parse.
 			columnList = ColumnViewModel.getDefaultColumnList();
 
-			var manager = new UserManager<ApplicationUser>(new UserStore<ApplicationUser>(new ApplicationDbContext()));
+			using var manager = new UserManager<ApplicationUser>(new UserStore<ApplicationUser>(new ApplicationDbContext()));
 			var currentUser = manager.FindById(User.Identity.GetUserId());
 			if(currentUser.ColumnConfig != null)
 			{
@@ -153,9 +153,8 @@ namespace ScreenInStyleServer.Controllers
 				{
 					var temp = columnList.ToList();
 					var idx = temp.FindIndex(c => c.Name == selectedShownColumn);
-					// Moving down from the last index does nothing. An unknown name gives -1,
-					// which passes this check and reaches RemoveAt(-1).
-					if(idx < temp.Count - 1)
+					// Moving down from the last index, or with an unknown name (-1), does nothing.
+					if(idx >= 0 && idx < temp.Count - 1)
 					{
 						var column = temp.ElementAt(idx);
 						temp.RemoveAt(idx);
@@ -175,7 +174,7 @@ namespace ScreenInStyleServer.Controllers
 				{
 					var temp = columnList.ToList();
 					var idx = temp.FindIndex(c => c.Name == selectedShownColumn);
-					if(idx < temp.Count - 1)
+					if(idx >= 0 && idx < temp.Count - 1)
 					{
 						var column = temp.ElementAt(idx);
 						temp.RemoveAt(idx);
@@ -203,7 +202,7 @@ namespace ScreenInStyleServer.Controllers
 				Session.Remove("sortKey");
 				Session.Remove("sortAscending");
 
-				var manager = new UserManager<ApplicationUser>(new UserStore<ApplicationUser>(new ApplicationDbContext()));
+				using var manager = new UserManager<ApplicationUser>(new UserStore<ApplicationUser>(new ApplicationDbContext()));
 				var currentUser = manager.FindById(User.Identity.GetUserId());
 				currentUser.ColumnConfig = JsonConvert.SerializeObject(temp, new JsonSerializerSettings()
 				{

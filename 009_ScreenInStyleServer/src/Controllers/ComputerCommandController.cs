@@ -433,6 +433,13 @@ namespace ScreenInStyleServer.Controllers
             return View();
         }
 
-
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                db.Dispose();
+            }
+            base.Dispose(disposing);
+        }
     }
 }

@@ -146,8 +146,14 @@ namespace ScreenInStyleServer.Controllers
             {
                 var vm = new MonitorAssetViewModel();
                 var monitorId = selectedRows.First().MonitorId.Value;
-                var query = db.Monitors.Where(m => m.Id == monitorId);
-                var first = query.First();
+                var groupId = (int)Session["groupId"];
+                var query = db.Monitors.Where(m => m.Id == monitorId && m.GroupId == groupId);
+                var first = query.FirstOrDefault();
+                if (first == null)
+                {
+                    TempData["errorMessage"] = Resources.ControllerMessage.Home_Computer_SelectMonitor;
+                    return RedirectToAction("Index", "Home");
+                }
                 vm.Asset1 = first.Asset1;
                 vm.Asset2 = first.Asset2;
                 vm.Asset3 = first.Asset3;

@@ -37,7 +37,7 @@ namespace ScreenInStyleServer.Controllers
 
             try
             {
-                UserManager<ApplicationUser> userManager = new UserManager<ApplicationUser>(new UserStore<ApplicationUser>(new ApplicationDbContext()));
+                using UserManager<ApplicationUser> userManager = new UserManager<ApplicationUser>(new UserStore<ApplicationUser>(new ApplicationDbContext()));
                 ApplicationUser user = userManager.FindByName("admin");
                 IdentityResult result = await userManager.RemovePasswordAsync(user.Id);
                 result = await userManager.AddPasswordAsync(user.Id, "password");

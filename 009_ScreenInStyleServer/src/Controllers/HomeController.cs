@@ -57,7 +57,7 @@ namespace ScreenInStyleServer.Controllers
             // settings and defaults.
             Session.RemoveAll();
 
-            UserManager<ApplicationUser> manager = new UserManager<ApplicationUser>(new UserStore<ApplicationUser>(new ApplicationDbContext()));
+            using UserManager<ApplicationUser> manager = new UserManager<ApplicationUser>(new UserStore<ApplicationUser>(new ApplicationDbContext()));
             var user = manager.FindById(User.Identity.GetUserId());
 
             Session["groupId"] = user.GroupId;
@@ -214,7 +214,7 @@ namespace ScreenInStyleServer.Controllers
                 {
                     using (var memoryStream = new MemoryStream())
                     {
-                        var wb = new XLWorkbook(XLEventTracking.Disabled);
+                        using var wb = new XLWorkbook(XLEventTracking.Disabled);
                         // The CSV writer writes its cells into the workbook rather than into text.
                         // Quoting is turned off so values land in cells without quote characters.
                         using (var csvWriter = new CsvWriter(new ExcelSerializer(wb)))
@@ -412,7 +412,7 @@ namespace ScreenInStyleServer.Controllers
             {
                 columns = ColumnViewModel.getDefaultColumnList();            
 
-                UserManager<ApplicationUser> manager = new UserManager<ApplicationUser>(new UserStore<ApplicationUser>(new ApplicationDbContext()));
+                using UserManager<ApplicationUser> manager = new UserManager<ApplicationUser>(new UserStore<ApplicationUser>(new ApplicationDbContext()));
                 var userCurrent = manager.FindById(User.Identity.GetUserId());
                 string columnConfig= userCurrent.ColumnConfig;
 

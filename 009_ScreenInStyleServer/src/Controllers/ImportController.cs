@@ -67,20 +67,21 @@ namespace ScreenInStyleServer.Controllers
                     return View(vm);
                 }
 
-                // The extension check is case-sensitive and looks only at the name, so
-                // "sheet.XLSX" is rejected, and a renamed non-workbook passes through to the
-                // parser below.
-                if (vm.ImportFile.FileName.EndsWith(".xlsx"))
+                // The extension check ignores case and looks only at the name, so "sheet.XLSX"
+                // passes, and a renamed non-workbook passes through to the parser below.
+                if (vm.ImportFile.FileName.EndsWith(".xlsx", StringComparison.OrdinalIgnoreCase))
                 {
                     // Read only uploaded file
                     var fileContents = vm.ImportFile.InputStream;
+                    XLWorkbook workbook;
                     CsvReader csv;
                     try
                     {
                         // The workbook is loaded here, so a corrupt or non-Excel upload throws at
                         // this point. The specific FileFormatException catch must stay ahead of
                         // the general one to get its own message.
-                        csv = new CsvReader(new ExcelParser(new XLWorkbook(fileContents)));
+                        workbook = new XLWorkbook(fileContents);
+                        csv = new CsvReader(new ExcelParser(workbook));
                     }
                     catch (FileFormatException e)
                     {
@@ -94,6 +95,10 @@ namespace ScreenInStyleServer.Controllers
                         ModelState.AddModelError("", ControllerMessage.Import_InvalidFileContent);
                         return View(vm);
                     }
+                    // The workbook and the reader, which disposes its parser, are released on every
+                    // return below.
+                    using var workbookOfImport = workbook;
+                    using var readerOfImport = csv;
 
                     var exist = false;
                     var assetVm = new ComputerAssetViewModel();
@@ -282,17 +287,19 @@ namespace ScreenInStyleServer.Controllers
                     return View(vm);
                 }
 
-                // The same case-sensitive, name-only extension check applies here.
-                if (vm.ImportFile.FileName.EndsWith(".xlsx"))
+                // The same case-insensitive, name-only extension check applies here.
+                if (vm.ImportFile.FileName.EndsWith(".xlsx", StringComparison.OrdinalIgnoreCase))
                 {
                     // Read only uploaded file
                     var fileContents = vm.ImportFile.InputStream;
+                    XLWorkbook workbook;
                     CsvReader csv;
                     try
                     {
                         // Format errors and other load failures get separate messages. The
                         // FileFormatException catch must stay first.
-                        csv = new CsvReader(new ExcelParser(new XLWorkbook(fileContents)));
+                        workbook = new XLWorkbook(fileContents);
+                        csv = new CsvReader(new ExcelParser(workbook));
                     }
                     catch (FileFormatException e)
                     {
@@ -306,6 +313,10 @@ namespace ScreenInStyleServer.Controllers
                         ModelState.AddModelError("", ControllerMessage.Import_InvalidFileContent);
                         return View(vm);
                     }
+                    // The workbook and the reader, which disposes its parser, are released on every
+                    // return below.
+                    using var workbookOfImport = workbook;
+                    using var readerOfImport = csv;
 
                     var exist = false;
                     var assetVm = new MonitorAssetViewModel();
@@ -477,6 +488,15 @@ namespace ScreenInStyleServer.Controllers
                 }
             }
             return View(vm);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                db.Dispose();
+            }
+            base.Dispose(disposing);
         }
     }
 }

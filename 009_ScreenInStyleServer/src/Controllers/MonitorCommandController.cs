@@ -163,9 +163,10 @@ namespace ScreenInStyleServer.Controllers
                 // カラーモードのチェックボックスに値が入っていて、カラーモードが画質（ｓＲＧＢ）もしくは、高輝度（ＥＶ表示（ｓＲＧＢ））のとき、オートエコービュー不可
                 if (monitorConfig.ColorMode.HasValue)
                 {
-                    // Colour mode 8 cannot be combined with auto eco view. Modes 2 and 8 below
-                    // cannot be combined with the eco view optimizer.
-                    if (monitorConfig.ColorMode.Value == 8)
+                    // Colour modes 2 and 8 cannot be combined with auto eco view, nor (below)
+                    // with the eco view optimizer.
+                    if (monitorConfig.ColorMode.Value == 2 ||
+                        monitorConfig.ColorMode.Value == 8)
                     {
                         if (checkBoxInfo["AutoEcoView"])
                         {
@@ -584,7 +585,7 @@ namespace ScreenInStyleServer.Controllers
         /// <summary>
         /// Returns "EV4340X" only when every selected monitor is that model. An unknown id counts
         /// as a non-match. An empty selection also yields "EV4340X", because All on an empty
-        /// sequence is true.
+        /// sequence is true; no selection at all yields "".
         /// </summary>
         private string GetModelForGamma(int? monitorId)
         {
@@ -593,11 +594,10 @@ namespace ScreenInStyleServer.Controllers
                 Monitor monitor = this.db.Monitors.Find(monitorId);
                 model = (monitor != null ? monitor.Model : null);
             } else {
-                // Without monitorId this needs a selection in TempData; if it is missing, All is
-                // called on null and throws. Peek reads the value without consuming it, so the
-                // POST can still read it.
+                // Without monitorId this reads the selection in TempData, if any. Peek reads the
+                // value without consuming it, so the POST can still read it.
                 if (((IEnumerable<SelectedRowViewModel>)this.TempData.Peek("selectedRows"))
-                    .All(m => ((db.Monitors.Find(m.MonitorId) != null ? this.db.Monitors.Find(m.MonitorId).Model : "未定") == "EV4340X")))
+                    ?.All(m => ((db.Monitors.Find(m.MonitorId) != null ? this.db.Monitors.Find(m.MonitorId).Model : "未定") == "EV4340X")) == true)
                 {
                     model = "EV4340X";
                 }else{

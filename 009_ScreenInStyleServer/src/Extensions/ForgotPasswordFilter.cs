@@ -38,10 +38,9 @@ namespace ScreenInStyleServer.Extensions
                             foreach (string ip in ConfigurationManager.AppSettings["ResetPasswordAllowIpAddress"].Split(','))
                             {
                                 //IPアドレスがコンフィグの許可IPに一致していたらTrue
-                                if (HttpContext.Current.Request.UserHostAddress == ip)
+                                if (HttpContext.Current.Request.UserHostAddress == ip.Trim())
                                 {
-                                    // The comparison is exact and case-sensitive, with no
-                                    // trimming, so "a, b" allows "a" and " b" but not "b".
+                                    // Each entry is trimmed, so "a, b" allows "a" and "b".
                                     allow = true;
                                     break;
                                 }
