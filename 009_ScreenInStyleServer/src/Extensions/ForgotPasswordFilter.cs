@@ -38,9 +38,10 @@ namespace ScreenInStyleServer.Extensions
                             foreach (string ip in ConfigurationManager.AppSettings["ResetPasswordAllowIpAddress"].Split(','))
                             {
                                 //IPアドレスがコンフィグの許可IPに一致していたらTrue
-                                if (HttpContext.Current.Request.UserHostAddress == ip.Trim())
+                                if (HttpContext.Current.Request.UserHostAddress == ip)
                                 {
-                                    // Each entry is trimmed, so "a, b" allows "a" and "b".
+                                    // The comparison is exact and case-sensitive, with no
+                                    // trimming, so "a, b" allows "a" and " b" but not "b".
                                     allow = true;
                                     break;
                                 }
