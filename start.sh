@@ -5,7 +5,7 @@
 # FASTCGI_PORT (9000).
 set -euo pipefail
 cd "$(dirname "$0")"
-root="$PWD/009_ScreenInStyleServer/src"
+root="$PWD/ScreenInStyleServer"
 PORT="${PORT:-80}"
 LISTEN="${LISTEN:-127.0.0.1}"
 FASTCGI_PORT="${FASTCGI_PORT:-9000}"

@@ -20,7 +20,7 @@ namespace ScreenInStyleServer.Tests
     {
         public const string Port = "18080";
         public static readonly string Root = FindRoot();
-        public static readonly string WebRoot = Path.Combine(Root, "009_ScreenInStyleServer", "src");
+        public static readonly string WebRoot = Path.Combine(Root, "ScreenInStyleServer");
         public static readonly string Database = Path.Combine(WebRoot, "App_Data", "ScreenInStyle.db");
         private readonly Process process;
 
