@@ -38,9 +38,9 @@ namespace ScreenInStyleServer.Controllers
             try
             {
                 using UserManager<ApplicationUser> userManager = new UserManager<ApplicationUser>(new UserStore<ApplicationUser>(new ApplicationDbContext()));
-                ApplicationUser user = userManager.FindByName("admin");
+                ApplicationUser user = userManager.FindByName(AppConst.DefaultUserName);
                 IdentityResult result = await userManager.RemovePasswordAsync(user.Id);
-                result = await userManager.AddPasswordAsync(user.Id, "password");
+                result = await userManager.AddPasswordAsync(user.Id, AppConst.DefaultUserPassword);
                 succeeded = result.Succeeded;
             }
             catch (Exception e)

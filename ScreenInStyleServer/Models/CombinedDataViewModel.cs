@@ -222,15 +222,15 @@ namespace ScreenInStyleServer.Models
                 // null, is blank.
                 if (CommandStatus.HasValue)
                 {
-                    if (CommandStatus.Value == 0)
+                    if (CommandStatus.Value == AppConst.CommandStatus.NotSent)
                     {
                         return CombinedDataViewModelMessage.Value_CommandStatus_NotSent;
                     }
-                    else if (CommandStatus.Value == 1)
+                    else if (CommandStatus.Value == AppConst.CommandStatus.Succeeded)
                     {
                         return CombinedDataViewModelMessage.Value_CommandStatus_Succeeded;
                     }
-                    else if (CommandStatus.Value == 2)
+                    else if (CommandStatus.Value == AppConst.CommandStatus.Failed)
                     {
                         return CombinedDataViewModelMessage.Value_CommandStatus_Falied;
                     }
@@ -337,13 +337,13 @@ namespace ScreenInStyleServer.Models
                         return CombinedDataViewModelMessage.Value_PolicyStatus_Excluded;
                     }
                 }
-                // Applied only when a policy update time exists and the last command succeeded
-                // (1). Every other case is blank.
+                // Applied only when a policy update time exists and the last command succeeded.
+                // Every other case is blank.
                 if (CommandMasterUpdated.HasValue)
                 {
                     if (CommandStatus.HasValue)
                     {
-                        if (CommandStatus.Value == 1)
+                        if (CommandStatus.Value == AppConst.CommandStatus.Succeeded)
                         {
                             return CombinedDataViewModelMessage.Value_PolicyStatus_Applied;
                         }
@@ -841,11 +841,11 @@ namespace ScreenInStyleServer.Models
             {
                 if (MonitorCommandStatus.HasValue)
                 {
-                    if (MonitorCommandStatus.Value == 0)
+                    if (MonitorCommandStatus.Value == AppConst.CommandStatus.NotSent)
                     {
                         return CombinedDataViewModelMessage.Value_CommandStatus_NotSent;
                     }
-                    else if (MonitorCommandStatus.Value == 1)
+                    else if (MonitorCommandStatus.Value == AppConst.CommandStatus.Succeeded)
                     {
                         // Status 1 with any failure detail, even an empty string, is shown as
                         // succeeded with warning. Only a null detail counts as a plain success.
@@ -856,7 +856,7 @@ namespace ScreenInStyleServer.Models
                         // 部分成功
                         return CombinedDataViewModelMessage.Value_CommandStatus_SucceededWithWarning;
                     }
-                    else if (MonitorCommandStatus.Value == 2)
+                    else if (MonitorCommandStatus.Value == AppConst.CommandStatus.Failed)
                     {
                         return CombinedDataViewModelMessage.Value_CommandStatus_Falied;
                     }

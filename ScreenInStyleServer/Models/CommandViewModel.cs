@@ -32,8 +32,8 @@ namespace ScreenInStyleServer.Models
         {
             return new CommandViewModel
             {
-                CommandType = 1,
-                CommandTypeName = "Interval",
+                CommandType = AppConst.Command.TypeInterval,
+                CommandTypeName = AppConst.Command.TypeNameInterval,
             };
         }
 
@@ -41,8 +41,8 @@ namespace ScreenInStyleServer.Models
         {
             return new CommandViewModel
             {
-                CommandType = 2,
-                CommandTypeName = "AppConfig",
+                CommandType = AppConst.Command.TypeAppConfig,
+                CommandTypeName = AppConst.Command.TypeNameAppConfig,
             };
         }
 
@@ -50,8 +50,8 @@ namespace ScreenInStyleServer.Models
         {
             return new CommandViewModel
             {
-                CommandType = 3,
-                CommandTypeName = "MonitorConfig",
+                CommandType = AppConst.Command.TypeMonitorConfig,
+                CommandTypeName = AppConst.Command.TypeNameMonitorConfig,
             };
         }
 
@@ -105,9 +105,9 @@ namespace ScreenInStyleServer.Models
 
                 to.CommandIssued = now;
                 to.CommandCode = String.Format("{0}-0-{1:00000}-{2:0000000000}", yyyyMMdd_HHmmss, rand.Next(99999), to.Id);
-                // Status 0 is pending; the completion and error fields are cleared so earlier
+                // The new command is not sent yet; the completion and error fields are cleared so earlier
                 // results are not carried over to this code.
-                to.CommandStatus = 0;
+                to.CommandStatus = AppConst.CommandStatus.NotSent;
                 to.CommandCompleted = null;
                 to.CommandErrorDetails = null;
                 to.CommandErrorCount = null;

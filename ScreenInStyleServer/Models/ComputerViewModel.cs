@@ -157,24 +157,23 @@ namespace ScreenInStyleServer.Models
             if (from.CommandResults != null)
             {
                 // Only a result whose code equals the computer's current command code counts, so
-                // replies to an earlier, replaced command are ignored. Status 1 is success, 2
-                // failure.
+                // replies to an earlier, replaced command are ignored.
                 foreach(var commandResult in from.CommandResults)
                 {
-                    if ((commandResult.CommandType == 2) &&
+                    if ((commandResult.CommandType == AppConst.Command.TypeAppConfig) &&
                         (commandResult.CommandCode == to.CommandCode))
                     {
                         if (commandResult.Result)
                         {
                             to.CommandCompleted = DateTime.Now;
-                            to.CommandStatus = 1;
+                            to.CommandStatus = AppConst.CommandStatus.Succeeded;
                             to.CommandErrorCount = null;
                             to.CommandErrorDetails = null;
                         }
                         else
                         {
                             to.CommandCompleted = DateTime.Now;
-                            to.CommandStatus = 2;
+                            to.CommandStatus = AppConst.CommandStatus.Failed;
                             to.CommandErrorCount = null;
                             // Error count is reset on failure too; only the error list is kept, as
                             // JSON.
