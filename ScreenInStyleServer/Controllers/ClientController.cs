@@ -161,17 +161,17 @@ namespace ScreenInStyleServer.Controllers
 
             // Moved monitors are those whose previous computer is this one, limited to the user's
             // group. Their current computer may belong to any group.
-            var queryMovedMonitorsViewModel1 = db.Monitors.Where(m => m.LastComputerId == id && m.GroupId == groupId);
+            var queryMovedMonitors = db.Monitors.Where(m => m.LastComputerId == id && m.GroupId == groupId);
             // Only computers placed in a folder can match as destinations. A monitor whose current
             // computer has no folder still appears through the left join, but with empty
             // destination fields.
-            var queryMovedMonitorsViewModel2 = db.Computers.Where(c => c.FolderId != null);
+            var queryComputersInFolders = db.Computers.Where(c => c.FolderId != null);
 
             // Left join (into + DefaultIfEmpty) keeps every moved monitor even with no matching
             // destination. subc may then be null. The query is translated to SQL, so subc.Name and
             // subc.Folder.Name give null rather than throwing.
-            var queryMovedMonitorsViewModel = (from monitors in queryMovedMonitorsViewModel1
-                                               join computers in queryMovedMonitorsViewModel2
+            var queryMovedMonitorsViewModel = (from monitors in queryMovedMonitors
+                                               join computers in queryComputersInFolders
                                                on monitors.ComputerId equals computers.Id into monitors_computers
                                                from subc in monitors_computers.DefaultIfEmpty()
                                                select new MovedMonitorViewModel

@@ -34,7 +34,7 @@ namespace ScreenInStyleServer.Controllers
 				{
 					// The join drops saved entries whose Name is no longer in the full list, and
 					// keeps the saved order and IsShown flags.
-					columnList = ((IEnumerable<ColumnViewModel>)JsonConvert.DeserializeObject<IEnumerable<ColumnViewModel>>(currentUser.ColumnConfig)).Join(ColumnViewModel.getAllColumnList(), temp => temp.Name, c => c.Name, (temp, c) => temp);
+					columnList = JsonConvert.DeserializeObject<IEnumerable<ColumnViewModel>>(currentUser.ColumnConfig).Join(ColumnViewModel.getAllColumnList(), temp => temp.Name, c => c.Name, (temp, c) => temp);
 				}
 				catch(Exception)
 				{

@@ -66,9 +66,9 @@ namespace ScreenInStyleServer.Controllers
             IEnumerable<SelectedRowViewModel> selectedRows = (IEnumerable<SelectedRowViewModel>)TempData["selectedRows"];
 
             // チェックが入っている項目が一つも無い場合はエラー
-            int numberOfChekedItem = checkBoxInfo.Where(c => c.Value).Count();
+            int numberOfCheckedItems = checkBoxInfo.Where(c => c.Value).Count();
             // At least one setting group has to be checked, otherwise nothing would be sent.
-            if (numberOfChekedItem == 0 )
+            if (numberOfCheckedItems == 0 )
             {
                 ModelState.AddModelError("", MonitorConfigViewModelMessage.NoItemSelected);
             }
@@ -141,7 +141,7 @@ namespace ScreenInStyleServer.Controllers
                 // A new Random per request is seeded from the clock, so requests made close
                 // together can draw the same sequence.
                 var rand = new Random();
-                String commandCode = currentDate.ToString("yyyyMMdd-HHmmss");
+                String dateKey = currentDate.ToString("yyyyMMdd-HHmmss");
 
                 // 設定値からNULLの値のものを除きJSON文字列に変換する
                 var jsonSettings = new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore };
@@ -169,11 +169,11 @@ namespace ScreenInStyleServer.Controllers
                     // from the same request distinct; the random part can repeat between
                     // computers.
                     computer.CommandCode = String.Format("{0}-1-{1:00000}-{2:0000000000}",
-                        commandCode,
+                        dateKey,
                         rand.Next(99999),
                         computer.Id
                         );
-                    computer.CommandStatus = 0;
+                    computer.CommandStatus = AppConst.CommandStatus.NotSent;
                     computer.CommandCompleted = null;
                     computer.CommandErrorDetails = null;
                     computer.CommandErrorCount = null;
@@ -225,7 +225,7 @@ namespace ScreenInStyleServer.Controllers
         // POST: ComputerCommand/Retry/
         [HttpPost]
         [ValidateAntiForgeryToken]
-        public ActionResult Retry(int? computerId, bool? dummny)
+        public ActionResult Retry(int? computerId, bool? dummy)
         {
             IEnumerable<SelectedRowViewModel> selectedRows = (IEnumerable<SelectedRowViewModel>)TempData["selectedRows"];
 
@@ -263,7 +263,7 @@ namespace ScreenInStyleServer.Controllers
                 // 日付キーを生成する
                 DateTime currentDate = DateTime.Now;
                 var rand = new Random();
-                String commandCode = currentDate.ToString("yyyyMMdd-HHmmss");
+                String dateKey = currentDate.ToString("yyyyMMdd-HHmmss");
 
                 foreach (Computer computer in targetComputers)
                 {
@@ -271,11 +271,11 @@ namespace ScreenInStyleServer.Controllers
 
                     // ユニークキーを「キー日付-指示種別-乱数値-Id」で生成する
                     computer.CommandCode = String.Format("{0}-2-{1:00000}-{2:0000000000}",
-                        commandCode,
+                        dateKey,
                         rand.Next(99999),
                         computer.Id
                         );
-                    computer.CommandStatus = 0;
+                    computer.CommandStatus = AppConst.CommandStatus.NotSent;
                     computer.CommandCompleted = null;
                     computer.CommandErrorDetails = null;
                     computer.CommandErrorCount = null;

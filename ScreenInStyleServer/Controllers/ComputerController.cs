@@ -56,12 +56,12 @@ namespace ScreenInStyleServer.Controllers
             if (sendMonitorCommandButton != null || retryMonitorCommandButton != null || clearMointorCommandButton != null)
             {
                 var monitorIds = selectedRows.Where(r => r.IsSelected).Select(r => r.MonitorId);
-                var all = db.Monitors.Join(monitorIds, m => m.Id, id => id, (m, id) => m);
-                var supported = AppConst.MonitorCapabilities.Keys.ToList();
-                var matched = all.Join(supported, m => m.Model, model => model, (m, model) => m);
-                var unsupported = all.Where(m => m.Supported.HasValue && m.Supported.Value);
+                var selectedMonitors = db.Monitors.Join(monitorIds, m => m.Id, id => id, (m, id) => m);
+                var supportedModels = AppConst.MonitorCapabilities.Keys.ToList();
+                var monitorsOfSupportedModels = selectedMonitors.Join(supportedModels, m => m.Model, model => model, (m, model) => m);
+                var supportedMonitors = selectedMonitors.Where(m => m.Supported.HasValue && m.Supported.Value);
 
-                if (matched.Count() == 0 && unsupported.Count() == 0) 
+                if (monitorsOfSupportedModels.Count() == 0 && supportedMonitors.Count() == 0) 
                 {
                     TempData["errorMessage"] = Resources.ControllerMessage.Home_Computer_SelectSupportedMonitor;
                     return RedirectToAction("Index", "Home");    

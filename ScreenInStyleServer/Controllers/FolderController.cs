@@ -265,7 +265,7 @@ namespace ScreenInStyleServer.Controllers
                 db.SaveChanges();
 
                 return RedirectToAction("Index", "Home");
-            };
+            }
 
             return View(vmFolder);
         }

@@ -97,7 +97,7 @@ namespace ScreenInStyleServer.Controllers
             // To display new value, this code is necessary.
             ModelState.Clear();
 
-            // determince folderId
+            // determine folderId
             var groupId = (int)Session["groupId"];
             // Casting a missing session value to int or short throws, so these keys must already
             // be set by getGroupInfo.
@@ -514,21 +514,21 @@ namespace ScreenInStyleServer.Controllers
             // fewer than 5. For example, 4 filled keywords get a 5th blank one, and 5 filled
             // keywords get none. So at most one blank row exists, and the total never passes 5
             // through this step.
-            var hasEmptyValue = true;
+            var addEmptyKeyword = true;
             foreach (var keyword in keywords)
             {
                 if (String.IsNullOrWhiteSpace(keyword.Word))
                 {
-                    hasEmptyValue = false;
+                    addEmptyKeyword = false;
                     break;
                 }
             }
             if (keywords.Count() >= 5)
             {
-                hasEmptyValue = false;
+                addEmptyKeyword = false;
             }
 
-            if (hasEmptyValue)
+            if (addEmptyKeyword)
             {
                 keywords.Add(
                 new KeywordViewModel()

@@ -100,7 +100,7 @@ namespace ScreenInStyleServer.Controllers
                     using var workbookOfImport = workbook;
                     using var readerOfImport = csv;
 
-                    var exist = false;
+                    var headersChecked = false;
                     var assetVm = new ComputerAssetViewModel();
                     // The group comes from session state and is set once for the whole import. The
                     // cast throws if the session entry is missing.
@@ -118,8 +118,8 @@ namespace ScreenInStyleServer.Controllers
                     while (csv.Read())
                     {
                         // Headers are known only after the first Read, so validation runs inside
-                        // the loop on the first row. The exist flag ensures it runs once.
-                        if (!exist)
+                        // the loop on the first row. The headersChecked flag ensures it runs once.
+                        if (!headersChecked)
                         {
                             // Validate headers
                             var headers = csv.Context.HeaderRecord;
@@ -175,7 +175,7 @@ namespace ScreenInStyleServer.Controllers
                             assetVm.Asset1Enabled = headers.Contains(CombinedDataViewModelMessage.ComputerAsset1);
                             assetVm.Asset2Enabled = headers.Contains(CombinedDataViewModelMessage.ComputerAsset2);
                             assetVm.Asset3Enabled = headers.Contains(CombinedDataViewModelMessage.ComputerAsset3);
-                            exist = true;
+                            headersChecked = true;
                         }
 
                         // The row is counted before the length check, so an over-long name raises
@@ -223,8 +223,8 @@ namespace ScreenInStyleServer.Controllers
                         // One command runs per row. Its affected-row count is added to
                         // successCount, so a row that matches nothing adds 0, and a row that
                         // affects several records adds more than 1.
-                        var b = db.Database.ExecuteSqlCommand(query, parameters.ToArray());
-                        successCount += b;
+                        var affectedRows = db.Database.ExecuteSqlCommand(query, parameters.ToArray());
+                        successCount += affectedRows;
                     }
 
                     // This log entry is written even when zero rows were read, before the
@@ -234,7 +234,7 @@ namespace ScreenInStyleServer.Controllers
                         ImportItemType = "ImportComputerItem",
                         TotalCount = totalCount,
                         SuccessCount = successCount,
-                        ProcessTime = (DateTime.Now.Ticks - start.Ticks) / 10000000.0
+                        ProcessTime = (DateTime.Now.Ticks - start.Ticks) / (double)TimeSpan.TicksPerSecond
                     };
                     logger.Info(data);
 
@@ -318,7 +318,7 @@ namespace ScreenInStyleServer.Controllers
                     using var workbookOfImport = workbook;
                     using var readerOfImport = csv;
 
-                    var exist = false;
+                    var headersChecked = false;
                     var assetVm = new MonitorAssetViewModel();
                     // The group comes from the session and throws if it is absent.
                     assetVm.GroupId = (int)Session["groupId"];
@@ -335,7 +335,7 @@ namespace ScreenInStyleServer.Controllers
                     {
                         // Headers exist only after the first Read, so they are validated once, on
                         // the first row.
-                        if (!exist)
+                        if (!headersChecked)
                         {
                             // Validate headers
                             var headers = csv.Context.HeaderRecord;
@@ -399,7 +399,7 @@ namespace ScreenInStyleServer.Controllers
                             assetVm.Asset1Enabled = headers.Contains(CombinedDataViewModelMessage.MonitorAsset1);
                             assetVm.Asset2Enabled = headers.Contains(CombinedDataViewModelMessage.MonitorAsset2);
                             assetVm.Asset3Enabled = headers.Contains(CombinedDataViewModelMessage.MonitorAsset3);
-                            exist = true;
+                            headersChecked = true;
                         }
 
                         // The row is counted before the length check, so skipped rows show up as
@@ -446,8 +446,8 @@ namespace ScreenInStyleServer.Controllers
                         MonitorAssetViewModel.BuildQueryAndParameters(assetVm, out query, out parameters);
                         // One command runs per row, and its affected-row count is added to
                         // successCount, so unmatched rows add 0.
-                        var b = db.Database.ExecuteSqlCommand(query, parameters.ToArray());
-                        successCount += b;
+                        var affectedRows = db.Database.ExecuteSqlCommand(query, parameters.ToArray());
+                        successCount += affectedRows;
                     }
 
                     var data = new
@@ -455,7 +455,7 @@ namespace ScreenInStyleServer.Controllers
                         ImportItemType = "ImportMonitorItem",
                         TotalCount = totalCount,
                         SuccessCount = successCount,
-                        ProcessTime = (DateTime.Now.Ticks - start.Ticks) / 10000000.0
+                        ProcessTime = (DateTime.Now.Ticks - start.Ticks) / (double)TimeSpan.TicksPerSecond
                     };
                     logger.Info(data);
 

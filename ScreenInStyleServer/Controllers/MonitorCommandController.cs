@@ -278,14 +278,14 @@ namespace ScreenInStyleServer.Controllers
                     // Each monitor gets its own copy because the model, the serial and the
                     // normalised brightness differ per monitor. Writing into monitorConfig
                     // directly would double the values again for every later monitor.
-                    MonitorConfigViewModel retryMonitorConfig = MonitorConfigViewModel.GetInstance(monitorConfig);
-                    retryMonitorConfig.Model = monitor.Model;
-                    retryMonitorConfig.Serial = monitor.Serial;
-                    this.NormalizeAutoEcoViewAdvancedSettings(monitor, retryMonitorConfig);
+                    MonitorConfigViewModel sentMonitorConfig = MonitorConfigViewModel.GetInstance(monitorConfig);
+                    sentMonitorConfig.Model = monitor.Model;
+                    sentMonitorConfig.Serial = monitor.Serial;
+                    this.NormalizeAutoEcoViewAdvancedSettings(monitor, sentMonitorConfig);
 
                     // Null properties are left out of the JSON, so only the settings that stay
                     // after PreProcessMonitorConfig reach the monitor.
-                    monitor.CommandParameter = JsonConvert.SerializeObject(retryMonitorConfig, new JsonSerializerSettings() { NullValueHandling = NullValueHandling.Ignore });
+                    monitor.CommandParameter = JsonConvert.SerializeObject(sentMonitorConfig, new JsonSerializerSettings() { NullValueHandling = NullValueHandling.Ignore });
                     // The code reads timestamp-1-random-id, where 1 marks a new send and 2 marks a
                     // retry. Example: "20240101-120000-1-00042-0000000007". rand.Next(99999)
                     // yields 0 to 99998 and fits the five-digit pad, and the id is padded to ten
@@ -294,7 +294,7 @@ namespace ScreenInStyleServer.Controllers
                     monitor.CommandIssued = now;
                     // Status 0 together with a null completion and null details marks the command
                     // as freshly issued and not yet reported back.
-                    monitor.CommandStatus = 0;
+                    monitor.CommandStatus = AppConst.CommandStatus.NotSent;
                     monitor.CommandCompleted = null;
                     monitor.CommandErrorDetails = null;
                     monitor.CommandInfoDetails = null;
@@ -354,7 +354,7 @@ namespace ScreenInStyleServer.Controllers
 
         [HttpPost]
         [ValidateAntiForgeryToken]
-        public ActionResult Retry(int? computerId, int? monitorId, bool? dummny)
+        public ActionResult Retry(int? computerId, int? monitorId, bool? dummy)
         {
             IEnumerable<SelectedRowViewModel> selectedRows = (IEnumerable<SelectedRowViewModel>)this.TempData["selectedRows"];
 
@@ -402,7 +402,7 @@ namespace ScreenInStyleServer.Controllers
                     monitor.CommandIssued = now;
                     // The 2 in the code marks a retry.
                     monitor.CommandCode = string.Format("{0}-2-{1:00000}-{2:0000000000}", date, rand.Next(99999), monitor.Id);
-                    monitor.CommandStatus = 0;
+                    monitor.CommandStatus = AppConst.CommandStatus.NotSent;
                     monitor.CommandCompleted = null;
                     monitor.CommandErrorDetails = null;
                     monitor.CommandInfoDetails = null;
@@ -766,8 +766,8 @@ namespace ScreenInStyleServer.Controllers
                             monitorConfig.AutoEcoViewMaxPointAmbientLightLevel == 2 &&
                             monitorConfig.AutoEcoViewMaxPointBrightness == 200)
                         {
-                            monitorConfig.AutoEcoViewInflectionPointAmbientLight = (int)AppConst.MonitorCapabilities[monitorConfig.Model].AutoEcoViewInflectionPointAmbientLight;
-                            monitorConfig.AutoEcoViewInflectionPointBrightness = (int)AppConst.MonitorCapabilities[monitorConfig.Model].AutoEcoViewInflectionPointBrightness;
+                            monitorConfig.AutoEcoViewInflectionPointAmbientLight = AppConst.MonitorCapabilities[monitorConfig.Model].AutoEcoViewInflectionPointAmbientLight;
+                            monitorConfig.AutoEcoViewInflectionPointBrightness = AppConst.MonitorCapabilities[monitorConfig.Model].AutoEcoViewInflectionPointBrightness;
                         }
                         else
                         {

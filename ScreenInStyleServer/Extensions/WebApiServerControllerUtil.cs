@@ -71,18 +71,18 @@ namespace ScreenInStyleServer.Extensions
                 {
                     // This count covers every supported monitor with AutoEcoView on, regardless of
                     // its USB or brightness state.
-                    int AutoEcoViewSyncing_MonitorCount = monitors.Where(m => 
+                    int autoEcoViewSyncing_MonitorCount = monitors.Where(m => 
                       m.Supported.HasValue && 
                       (m.Supported.Value && m.AutoEcoView.HasValue) && 
                       m.AutoEcoView.Value).Count();
 
                     // Exactly one syncing monitor is the accepted setup. Zero or two or more each
                     // set their own flag.
-                    if (AutoEcoViewSyncing_MonitorCount == 0)
+                    if (autoEcoViewSyncing_MonitorCount == 0)
                     {
                         notificationCode |= AppConst.NotificationCode_UnpreparedForAutoEcoView_0;
                     }
-                    else if (AutoEcoViewSyncing_MonitorCount >= 2)
+                    else if (autoEcoViewSyncing_MonitorCount >= 2)
                     {
                         // Flags combine with bitwise OR, so a single code can carry both the
                         // AutoEcoView and EcoViewSense problems.
