@@ -217,17 +217,16 @@ namespace ScreenInStyleServer.Controllers
 
         private static List<ColumnViewModel> getComputerColumnList()
         {
-            List<ColumnViewModel> computerColumns = new List<ColumnViewModel> {
+            return new List<ColumnViewModel> {
                 new ColumnViewModel { Name = "ComputerName" },
                 new ColumnViewModel { Name = "AppVersion" },
                 new ColumnViewModel { Name = "CommandStatusString" },
                 new ColumnViewModel { Name = "CommandCompletedString" } };
-            return computerColumns;
         }
 
         private static List<ColumnViewModel> getCurrentMonitorColumnList()
         {
-            List<ColumnViewModel> monitorColumns = new List<ColumnViewModel> {
+            return new List<ColumnViewModel> {
                 new ColumnViewModel { Name = "MonitorModel" },
                 new ColumnViewModel { Name = "MonitorSerial" },
                 new ColumnViewModel { Name = "MonitorCommandStatusString" },
@@ -255,12 +254,11 @@ namespace ScreenInStyleServer.Controllers
                 new ColumnViewModel { Name = "MonitorAsset1" },
                 new ColumnViewModel { Name = "MonitorAsset2" },
                 new ColumnViewModel { Name = "MonitorAsset3" } };
-            return monitorColumns;
         }
 
         private static List<ColumnViewModel> getMovedMonitorColumnList()
         {
-            List<ColumnViewModel> movedMonitorColumns = new List<ColumnViewModel> {
+            return new List<ColumnViewModel> {
                 new ColumnViewModel { Name = "MonitorModel" },
                 new ColumnViewModel { Name = "MonitorSerial" },
                 new ColumnViewModel { Name = "MonitorMovedString" },
@@ -272,7 +270,6 @@ namespace ScreenInStyleServer.Controllers
                 new ColumnViewModel { Name = "MonitorAsset1" },
                 new ColumnViewModel { Name = "MonitorAsset2" },
                 new ColumnViewModel { Name = "MonitorAsset3" } };
-            return movedMonitorColumns;
         }
     }
 }

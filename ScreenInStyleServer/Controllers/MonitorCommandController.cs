@@ -65,7 +65,7 @@ namespace ScreenInStyleServer.Controllers
         /// <returns><see cref="ViewResult"/>のインスタンス</returns>
         private Dictionary<string, bool> getCheckBoxInfo()
         {
-            Dictionary<string, bool> checkBoxInfo = new Dictionary<string, bool>
+            return new Dictionary<string, bool>
             {
                 {"ColorMode" , false},
                 {"Brightness" , false},
@@ -79,7 +79,6 @@ namespace ScreenInStyleServer.Controllers
                 {"EcoViewSenseAdvancedSettings" , false},
                 {"KeyLock" , false}
             };
-            return checkBoxInfo;
         }
 
         /// <summary>

@@ -75,7 +75,7 @@ namespace ScreenInStyleServer.Extensions
 
     /// <summary>
     /// 命令種別に対するコード。
-    /// <see cref="ScreenInStyleServer.Models.CommandModel.Type"/>
+    /// <see cref="ScreenInStyleServer.Models.CommandViewModel.CommandType"/>
     /// </summary>
     public class Command
     {
@@ -106,7 +106,7 @@ namespace ScreenInStyleServer.Extensions
     }
 
     /// <summary>
-    /// コマンドステータス。<see cref="ScreenInStyleServer.Models.CommandModel.Status"/>を参照の事。
+    /// コマンドステータス。<see cref="ScreenInStyleServer.Models.Computer.CommandStatus"/>を参照の事。
     /// </summary>
     public class CommandStatus
     {

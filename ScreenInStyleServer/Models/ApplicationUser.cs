@@ -18,8 +18,7 @@ namespace ScreenInStyleServer.Models
         public async Task<ClaimsIdentity> GenerateUserIdentityAsync(UserManager<ApplicationUser> manager)
         {
             // authenticationType は、CookieAuthenticationOptions.AuthenticationType で定義されているものと一致する必要があります
-            var userIdentity = await manager.CreateIdentityAsync(this, DefaultAuthenticationTypes.ApplicationCookie);
-            return userIdentity;
+            return await manager.CreateIdentityAsync(this, DefaultAuthenticationTypes.ApplicationCookie);
         }
 
         /// <summary>

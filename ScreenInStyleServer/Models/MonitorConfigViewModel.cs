@@ -80,7 +80,7 @@ namespace ScreenInStyleServer.Models
         /// </summary>
         public static MonitorConfigViewModel GetInstance(MonitorConfigViewModel src)
         {
-            MonitorConfigViewModel vm = new MonitorConfigViewModel()
+            return new MonitorConfigViewModel()
             {
                 ColorMode = src.ColorMode,
                 Brightness = src.Brightness,
@@ -100,7 +100,6 @@ namespace ScreenInStyleServer.Models
                 EcoViewOptimizer = src.EcoViewOptimizer,
                 KeyLock = src.KeyLock
             };
-            return vm;
         }
 
         /// <summary>
@@ -109,7 +108,7 @@ namespace ScreenInStyleServer.Models
         /// </summary>
         public static List<SelectListItem> getColorModeList()
         {
-            List<SelectListItem> items = new List<SelectListItem>()
+            return new List<SelectListItem>()
             {
                 new SelectListItem{ Text = CombinedDataViewModelMessage.Value_ColorMode_User1, Value = "22" },
                 new SelectListItem{ Text = CombinedDataViewModelMessage.Value_ColorMode_User2, Value = "23" },
@@ -122,7 +121,6 @@ namespace ScreenInStyleServer.Models
                 new SelectListItem{ Text = CombinedDataViewModelMessage.Value_ColorMode_DisplayP3, Value = "52" },
                 new SelectListItem{ Text = CombinedDataViewModelMessage.Value_ColorMode_DICOM, Value = "8" }
             };
-            return items;
         }
 
         /// <summary>
@@ -131,7 +129,7 @@ namespace ScreenInStyleServer.Models
         /// </summary>
         public static List<SelectListItem> getTemperatureList()
         {
-            List<SelectListItem> items = new List<SelectListItem>()
+            return new List<SelectListItem>()
             {
                 new SelectListItem(){ Text = string.Format(CombinedDataViewModelMessage.Value_Kelvin, "4000"), Value = "4000"},
                 new SelectListItem(){ Text = string.Format(CombinedDataViewModelMessage.Value_Kelvin, "4500"), Value = "4500"},
@@ -148,7 +146,6 @@ namespace ScreenInStyleServer.Models
                 new SelectListItem(){ Text = string.Format(CombinedDataViewModelMessage.Value_Kelvin, "9500"), Value = "9500"},
                 new SelectListItem(){ Text = string.Format(CombinedDataViewModelMessage.Value_Kelvin, "10000"), Value = "10000"}
             };
-            return items;
         }
 
         /// <summary>
@@ -177,18 +174,17 @@ namespace ScreenInStyleServer.Models
         /// </summary>
         public static List<SelectListItem> getAutoEcoViewAmbientLightList()
         {
-            List<SelectListItem> items = new List<SelectListItem>()
+            return new List<SelectListItem>()
             {
                 new SelectListItem{ Text = CombinedDataViewModelMessage.Value_AutoEcoViewAmbientLightLevel_Dark, Value = "0" },
                 new SelectListItem{ Text = CombinedDataViewModelMessage.Value_AutoEcoViewAmbientLightLevel_Standard, Value = "1" },
                 new SelectListItem{ Text = CombinedDataViewModelMessage.Value_AutoEcoViewAmbientLightLevel_Bright, Value = "2" }
             };
-            return items;
         }
 
         public static List<SelectListItem> getEcoViewSenseSensitivityList()
         {
-            List<SelectListItem> items = new List<SelectListItem>()
+            return new List<SelectListItem>()
             {
                 new SelectListItem{ Text = CombinedDataViewModelMessage.Value_EcoViewSenseSensitivity_Level1, Value = "0" },
                 new SelectListItem{ Text = CombinedDataViewModelMessage.Value_EcoViewSenseSensitivity_Level2, Value = "1" },
@@ -196,7 +192,6 @@ namespace ScreenInStyleServer.Models
                 new SelectListItem{ Text = CombinedDataViewModelMessage.Value_EcoViewSenseSensitivity_Level4, Value = "3" },
                 new SelectListItem{ Text = CombinedDataViewModelMessage.Value_EcoViewSenseSensitivity_Level5, Value = "4" },
             };
-            return items;
         }
 
         /// <summary>
@@ -205,7 +200,7 @@ namespace ScreenInStyleServer.Models
         /// </summary>
         public static List<SelectListItem> getEcoViewSenseTimeList()
         {
-            List<SelectListItem> items = new List<SelectListItem>()
+            return new List<SelectListItem>()
             {
                 new SelectListItem{ Text = string.Format(CombinedDataViewModelMessage.Value_Seconds, 5), Value = "0" },
                 new SelectListItem{ Text = string.Format(CombinedDataViewModelMessage.Value_Seconds, 30), Value = "1" },
@@ -218,7 +213,6 @@ namespace ScreenInStyleServer.Models
                 new SelectListItem{ Text = string.Format(CombinedDataViewModelMessage.Value_Minutes, 45), Value = "8" },
                 new SelectListItem{ Text = string.Format(CombinedDataViewModelMessage.Value_Minutes, 60), Value = "9" },
             };
-            return items;
         }
 
         /// <summary>
@@ -226,13 +220,12 @@ namespace ScreenInStyleServer.Models
         /// </summary>
         public static List<SelectListItem> getKeyLockList()
         {
-            List<SelectListItem> items = new List<SelectListItem>() 
+            return new List<SelectListItem>()
             {
                 new SelectListItem{ Text = CombinedDataViewModelMessage.Value_KeyLock_Off, Value = "0" },
                 new SelectListItem{ Text = CombinedDataViewModelMessage.Value_KeyLock_Menu, Value = "1" },
                 new SelectListItem{ Text = CombinedDataViewModelMessage.Value_KeyLock_All, Value = "2" },
             };
-            return items;
         }
 
         /// <summary>
@@ -240,13 +233,12 @@ namespace ScreenInStyleServer.Models
         /// </summary>
         public static List<SelectListItem> getCommandStatusList()
         {
-            List<SelectListItem> items = new List<SelectListItem>()
+            return new List<SelectListItem>()
             {
                 new SelectListItem{ Text = CombinedDataViewModelMessage.Value_CommandStatus_NotSent, Value = "0" },
                 new SelectListItem{ Text = CombinedDataViewModelMessage.Value_CommandStatus_Succeeded, Value = "1" },
                 new SelectListItem{ Text = CombinedDataViewModelMessage.Value_CommandStatus_Falied, Value = "2" }
             };
-            return items;
         }
     }
 }
