@@ -1132,7 +1132,7 @@ namespace ScreenInStyleServer.Models
             // The window is ComputerDisconnectionMinutes minutes plus groupInterval seconds,
             // because TimeSpan(hours, minutes, seconds) takes the group interval as seconds. With
             // 10 minutes and an interval of 30 the window is 10:30.
-            var computerDisconnectionDetectionFrequency = new TimeSpan(0, AppConst.ComputerDisconnectionMinutes, groupInterval);
+            var computerDisconnectionTime = new TimeSpan(0, AppConst.ComputerDisconnectionMinutes, groupInterval);
 
             // This uses local server time, so LastDetected must be stored in the same clock, or
             // the connected test and the elapsed time are shifted by the offset.
@@ -1140,7 +1140,7 @@ namespace ScreenInStyleServer.Models
             // A computer whose LastDetected is at or after this moment counts as connected. The
             // same instant is stored on the model, so the status text and the sort key both
             // measure against one "now".
-            var thresholdComputerDisconnectedTime = thresholdCurrentTime - computerDisconnectionDetectionFrequency;
+            var thresholdComputerDisconnectedTime = thresholdCurrentTime - computerDisconnectionTime;
 
             m.ComputerId = c.Id;
 
