@@ -105,8 +105,8 @@ namespace ScreenInStyleServer.Models
 
                 to.CommandIssued = now;
                 to.CommandCode = String.Format("{0}-0-{1:00000}-{2:0000000000}", yyyyMMdd_HHmmss, rand.Next(99999), to.Id);
-                // The new command is not sent yet; the completion and error fields are cleared so earlier
-                // results are not carried over to this code.
+                // The new command is not sent yet; the completion and error fields are cleared so
+                // earlier results are not carried over to this code.
                 to.CommandStatus = AppConst.CommandStatus.NotSent;
                 to.CommandCompleted = null;
                 to.CommandErrorDetails = null;
